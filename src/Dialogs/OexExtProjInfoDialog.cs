@@ -190,7 +190,7 @@ namespace RenraDex.Dialogs
       {
          switch(RenraDex.OexOrders.OexProperties.Customization)
          {
-         case RenraDex.OexOrders.OexProperties.CustomizationTypes.None:
+         case RenraDex.OexOrders.OexCustomization.StandardOEX:
             break;
          default:
             break;
@@ -233,7 +233,7 @@ namespace RenraDex.Dialogs
 
          switch(RenraDex.OexOrders.OexProperties.Customization)
          {
-         case RenraDex.OexOrders.OexProperties.CustomizationTypes.None:
+         case RenraDex.OexOrders.OexCustomization.StandardOEX:
             break;
          default:
             break;
@@ -281,7 +281,7 @@ namespace RenraDex.Dialogs
 
          switch(RenraDex.OexOrders.OexProperties.Customization)
          {
-         case RenraDex.OexOrders.OexProperties.CustomizationTypes.None:
+         case RenraDex.OexOrders.OexCustomization.StandardOEX:
             break;
          default:
             break;
@@ -503,10 +503,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabDefaultVendor, "tabDefaultVendor");
          this.tabDefaultVendor.BackgroundImage = null;
          this.tabDefaultVendor.Controls.Add(this.vendorMask);
-         this.errReqDeliveryDate.SetError(this.tabDefaultVendor, resources.GetString("tabDefaultVendor.Error"));
          this.tabDefaultVendor.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabDefaultVendor, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabDefaultVendor.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabDefaultVendor, ((int)(resources.GetObject("tabDefaultVendor.IconPadding"))));
          this.tabDefaultVendor.Name = "tabDefaultVendor";
          this.tabDefaultVendor.UseVisualStyleBackColor = true;
          // 
@@ -529,10 +526,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabVendors, "tabVendors");
          this.tabVendors.BackgroundImage = null;
          this.tabVendors.Controls.Add(this.vendorsMask);
-         this.errReqDeliveryDate.SetError(this.tabVendors, resources.GetString("tabVendors.Error"));
          this.tabVendors.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabVendors, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabVendors.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabVendors, ((int)(resources.GetObject("tabVendors.IconPadding"))));
          this.tabVendors.Name = "tabVendors";
          this.tabVendors.UseVisualStyleBackColor = true;
          // 
@@ -557,10 +551,7 @@ namespace RenraDex.Dialogs
          this.tabGeneral.Controls.Add(this.grpBoxReferences);
          this.tabGeneral.Controls.Add(this.grpBoxDelivery);
          this.tabGeneral.Controls.Add(this.grpBoxDealer);
-         this.errReqDeliveryDate.SetError(this.tabGeneral, resources.GetString("tabGeneral.Error"));
          this.tabGeneral.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabGeneral, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabGeneral.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabGeneral, ((int)(resources.GetObject("tabGeneral.IconPadding"))));
          this.tabGeneral.Name = "tabGeneral";
          this.tabGeneral.UseVisualStyleBackColor = true;
          // 
@@ -787,10 +778,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabAddresses, "tabAddresses");
          this.tabAddresses.BackgroundImage = null;
          this.tabAddresses.Controls.Add(this.tabControlSub);
-         this.errReqDeliveryDate.SetError(this.tabAddresses, resources.GetString("tabAddresses.Error"));
          this.tabAddresses.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabAddresses, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabAddresses.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabAddresses, ((int)(resources.GetObject("tabAddresses.IconPadding"))));
          this.tabAddresses.Name = "tabAddresses";
          this.tabAddresses.UseVisualStyleBackColor = true;
          // 
@@ -822,10 +810,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabOrderer, "tabOrderer");
          this.tabOrderer.BackgroundImage = null;
          this.tabOrderer.Controls.Add(this.addrMaskOrderer);
-         this.errReqDeliveryDate.SetError(this.tabOrderer, resources.GetString("tabOrderer.Error"));
          this.tabOrderer.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabOrderer, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabOrderer.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabOrderer, ((int)(resources.GetObject("tabOrderer.IconPadding"))));
          this.tabOrderer.Name = "tabOrderer";
          this.tabOrderer.UseVisualStyleBackColor = true;
          // 
@@ -848,10 +833,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabShipping, "tabShipping");
          this.tabShipping.BackgroundImage = null;
          this.tabShipping.Controls.Add(this.addrMaskShipping);
-         this.errReqDeliveryDate.SetError(this.tabShipping, resources.GetString("tabShipping.Error"));
          this.tabShipping.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabShipping, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabShipping.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabShipping, ((int)(resources.GetObject("tabShipping.IconPadding"))));
          this.tabShipping.Name = "tabShipping";
          this.tabShipping.UseVisualStyleBackColor = true;
          // 
@@ -874,10 +856,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabInvoice, "tabInvoice");
          this.tabInvoice.BackgroundImage = null;
          this.tabInvoice.Controls.Add(this.addrMaskInvoice);
-         this.errReqDeliveryDate.SetError(this.tabInvoice, resources.GetString("tabInvoice.Error"));
          this.tabInvoice.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabInvoice, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabInvoice.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabInvoice, ((int)(resources.GetObject("tabInvoice.IconPadding"))));
          this.tabInvoice.Name = "tabInvoice";
          this.tabInvoice.UseVisualStyleBackColor = true;
          // 
@@ -900,10 +879,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabRegulator, "tabRegulator");
          this.tabRegulator.BackgroundImage = null;
          this.tabRegulator.Controls.Add(this.addrMaskRegulator);
-         this.errReqDeliveryDate.SetError(this.tabRegulator, resources.GetString("tabRegulator.Error"));
          this.tabRegulator.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabRegulator, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabRegulator.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabRegulator, ((int)(resources.GetObject("tabRegulator.IconPadding"))));
          this.tabRegulator.Name = "tabRegulator";
          this.tabRegulator.UseVisualStyleBackColor = true;
          // 
@@ -926,10 +902,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabCarrier, "tabCarrier");
          this.tabCarrier.BackgroundImage = null;
          this.tabCarrier.Controls.Add(this.addrMaskCarrier);
-         this.errReqDeliveryDate.SetError(this.tabCarrier, resources.GetString("tabCarrier.Error"));
          this.tabCarrier.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabCarrier, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabCarrier.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabCarrier, ((int)(resources.GetObject("tabCarrier.IconPadding"))));
          this.tabCarrier.Name = "tabCarrier";
          this.tabCarrier.UseVisualStyleBackColor = true;
          // 
@@ -952,10 +925,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabSupplier, "tabSupplier");
          this.tabSupplier.BackgroundImage = null;
          this.tabSupplier.Controls.Add(this.addrMaskSupplier);
-         this.errReqDeliveryDate.SetError(this.tabSupplier, resources.GetString("tabSupplier.Error"));
          this.tabSupplier.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabSupplier, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabSupplier.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabSupplier, ((int)(resources.GetObject("tabSupplier.IconPadding"))));
          this.tabSupplier.Name = "tabSupplier";
          this.tabSupplier.UseVisualStyleBackColor = true;
          // 
@@ -978,10 +948,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabEndCustomer, "tabEndCustomer");
          this.tabEndCustomer.BackgroundImage = null;
          this.tabEndCustomer.Controls.Add(this.addrMaskEndCustomer);
-         this.errReqDeliveryDate.SetError(this.tabEndCustomer, resources.GetString("tabEndCustomer.Error"));
          this.tabEndCustomer.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabEndCustomer, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabEndCustomer.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabEndCustomer, ((int)(resources.GetObject("tabEndCustomer.IconPadding"))));
          this.tabEndCustomer.Name = "tabEndCustomer";
          this.tabEndCustomer.UseVisualStyleBackColor = true;
          // 
@@ -1004,10 +971,7 @@ namespace RenraDex.Dialogs
          resources.ApplyResources(this.tabSubsidary, "tabSubsidary");
          this.tabSubsidary.BackgroundImage = null;
          this.tabSubsidary.Controls.Add(this.addrMaskSubsidary);
-         this.errReqDeliveryDate.SetError(this.tabSubsidary, resources.GetString("tabSubsidary.Error"));
          this.tabSubsidary.Font = null;
-         this.errReqDeliveryDate.SetIconAlignment(this.tabSubsidary, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabSubsidary.IconAlignment"))));
-         this.errReqDeliveryDate.SetIconPadding(this.tabSubsidary, ((int)(resources.GetObject("tabSubsidary.IconPadding"))));
          this.tabSubsidary.Name = "tabSubsidary";
          this.tabSubsidary.UseVisualStyleBackColor = true;
          // 

@@ -73,7 +73,7 @@ namespace RenraDex.Dialogs {
             // and reads m_specvers. That is why m_specvers is assigned above.
             cboSpecVersion.DataSource = c_specvers;
 
-            if (OexProperties.Customization == OexOrders.Config.ESetupCustomization.Calbevo0_CustomLogo) {
+            if (OexProperties.Customization == OexCustomization.Calbevo0_CustomLogo) {
                 pictBoxCustomLogo.Image = null;
             }
         }

@@ -2,21 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using EAICOM;
-using RALVOTIA.BSK.BooleanExpressions;
-using RALVOTIA.BSK.ControlUtilities.SMW;
-using RALVOTIA.BSK.ControlUtilities.SMW.ColTable;
-using RALVOTIA.BSK.Measurement;
-using RALVOTIA.BSK.OpenDocumentUtils;
-using RALVOTIA.BSK.Utilities;
-using RALVOTIA.EAI.Databases;
 using RALVOTIAServer;
-using OEXSchema;
-using OEXSchema.CodeMyBringer;
-using OEXSchema.CodeMyBringer.CbDB;
-using OEXSchema.CodeMyBringer.Parsing;
-using OEXSchema.Orders;
-using OEXSchema.Orders.Data;
-using OEXSchema.Packages.Data;
 using RenraDex.OexOrders;
 using RenraDex.OexOrders.ProjectData;
 
@@ -154,17 +140,17 @@ namespace RenraDex.Dialogs
             if (invalidManId)
             {
                 msg = global::RenraDex.Properties.Resources.VendorInputDlg_ErrMsgValidManIdReqired;
-                BskMsgBox.Error(m_serverapp, msg);
+                PrirolioMsgBox.Error(m_serverapp, msg);
                 return;
             }
             /////
             if (incompleteData)
             {
                 msg = global::RenraDex.Properties.Resources.VendorInputDlg_QuestGoBackToIncompleteData;
-                btnValue = BskMsgBox.Warning_YesNo(m_serverapp, msg, true, true);
-                // Only Button3 proceeds with incomplete data; any other answer returns to the
+                btnValue = PrirolioMsgBox.Warning_YesNo(m_serverapp, msg, true, true);
+                // Only No proceeds with incomplete data; any other answer returns to the
                 // form.
-                if (btnValue != MBButton.Button3) return;
+                if (btnValue != MBButton.No) return;
             }
             /////
             if (m_ventry == null)

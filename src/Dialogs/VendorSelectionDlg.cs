@@ -1,20 +1,6 @@
 using System;
 using System.Windows.Forms;
-using RALVOTIA.BSK.BooleanExpressions;
-using RALVOTIA.BSK.ControlUtilities.SMW;
-using RALVOTIA.BSK.ControlUtilities.SMW.ColTable;
-using RALVOTIA.BSK.Measurement;
-using RALVOTIA.BSK.OpenDocumentUtils;
-using RALVOTIA.BSK.Utilities;
-using RALVOTIA.EAI.Databases;
 using RALVOTIAServer;
-using OEXSchema;
-using OEXSchema.CodeMyBringer;
-using OEXSchema.CodeMyBringer.CbDB;
-using OEXSchema.CodeMyBringer.Parsing;
-using OEXSchema.Orders;
-using OEXSchema.Orders.Data;
-using OEXSchema.Packages.Data;
 using RenraDex.Dialogs.UserControls;
 
 namespace RenraDex.Dialogs
@@ -44,7 +30,7 @@ namespace RenraDex.Dialogs
             if (!m_vendordb.Load())
             {
                 string msg = global::RenraDex.Properties.Resources.Generic_ErrMsgVendorDBNotLoaded;
-                BskMsgBox.Error(m_serverapp, msg);
+                PrirolioMsgBox.Error(m_serverapp, msg);
             }
             InitializeComponent();
             // The mask is handed btnOK_Click, so it goes through the same selection check and
@@ -67,7 +53,7 @@ namespace RenraDex.Dialogs
             else
             {
                 string msg = global::RenraDex.Properties.Resources.VendorSelectionDlg_ErrMsgLoadingVendorEntriesFailed;
-                BskMsgBox.Error(m_serverapp, msg);
+                PrirolioMsgBox.Error(m_serverapp, msg);
                 // Runs btnCancel_Click, which sets Cancel and disposes the form while it is still
                 // loading.
                 btnCancel.PerformClick();

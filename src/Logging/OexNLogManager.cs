@@ -97,7 +97,7 @@ namespace RenraDex.Logging
             {
                 if (OexNLogManager.m_logfactory.Configuration != null)
                 {
-                    OexNLogManager.m_logfactory.Configuration.Close();
+                    OexNLogManager.m_logfactory.Shutdown();
                     OexNLogManager.m_logfactory.Configuration = null;
                 }
                 OexNLogManager.m_logfactory = null;
@@ -147,7 +147,7 @@ namespace RenraDex.Logging
                     AutoFlush = true,
                     BufferSize = 4096, // 4 KB
                     KeepFileOpen = false,
-                    LineEnding = FileTarget.LineEndingMode.CRLF,
+                    LineEnding = LineEndingMode.CRLF,
                     DeleteOldFileOnStartup = false,
                     EnableFileDelete = false,
                     Header = "----------------------------------------------------",

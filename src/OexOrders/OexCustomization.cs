@@ -9,5 +9,9 @@ namespace RenraDex.OexOrders
 		/// Standard OEX.
 		/// </summary>
 		StandardOEX =	0x0000,
+		/// <summary>
+		/// Customization that removes the standard logo from the settings dialog.
+		/// </summary>
+		Calbevo0_CustomLogo =	0x0001,
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using Application = RALVOTIAServer.Application;
 using System.Xml;
 using NLog;
 using RALVOTIAServer;
@@ -24,7 +25,7 @@ namespace RenraDex.OexOrders
     {
         //---< Constants >--------------------------------
 
-        private const string InternalExportToken = "CNlJA6HdQxJk9rYG39rLj5z7n5Ba7r+M";
+        internal const string InternalExportToken = "CNlJA6HdQxJk9rYG39rLj5z7n5Ba7r+M";
 
         //---< Static members >--------------------------------
 

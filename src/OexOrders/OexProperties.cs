@@ -291,7 +291,7 @@ namespace RenraDex.OexOrders
             iProcessHdrPriceComponent(ce, p_hdrpricing.SalesNetPrice_);
 
             // get header discounts...
-            DiscountType batype = DiscountType.DiscountType_AdditionalCharge;
+            DiscountType batype = DiscountType.eBviDiscountType_AdditionalCharge;
 
             // Additional charges come first. They are grouped into subtotals: each subtotal is a
             // run of cumulative entries followed by a run of non-cumulative entries, and it closes
@@ -374,7 +374,7 @@ namespace RenraDex.OexOrders
             // If the charges produced a subtotal, the first markup group may merge into that last
             // charge subtotal, but only when the markup at index 0 is not cumulative.
             bool prevsubtotal = firstdsubtotal != null;
-            batype = DiscountType.DiscountType_Markup;
+            batype = DiscountType.eBviDiscountType_Markup;
             sum = ecom_calc.GetNumDiscounts(batype);
             // Markup values are multiplied by -1 when they are translated.
             wappl = true;
@@ -522,7 +522,7 @@ namespace RenraDex.OexOrders
 
             if (!p_isaddcharge)
             {
-                dt = DiscountType.DiscountType_Markup;
+                dt = DiscountType.eBviDiscountType_Markup;
                 idx = ecom_calc.GetNumDiscounts(dt);
 
                 // Discounts are deleted from the highest index down, so the remaining indices do
@@ -532,7 +532,7 @@ namespace RenraDex.OexOrders
                     --idx;
                     ecom_calc.DeleteDiscount(dt, idx);
                 }
-                dt = DiscountType.DiscountType_AdditionalCharge;
+                dt = DiscountType.eBviDiscountType_AdditionalCharge;
                 idx = ecom_calc.GetNumDiscounts(dt);
 
                 // Additional charges with index p_lastidx and above are removed, so only indices 0
@@ -545,7 +545,7 @@ namespace RenraDex.OexOrders
             }
             else
             {
-                dt = DiscountType.DiscountType_Markup;
+                dt = DiscountType.eBviDiscountType_Markup;
                 idx = ecom_calc.GetNumDiscounts(dt);
 
                 while (idx > p_lastidx)

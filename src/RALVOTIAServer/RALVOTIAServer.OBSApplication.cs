@@ -11,7 +11,6 @@ namespace RALVOTIAServer
     //     Server Application.
     [Guid("E3625032-8F07-481A-AF3C-3E21C792ABE3")]
     [DefaultMember("Name")]
-    [TypeIdentifier()]
     [ComImport()]
     public interface OBSApplication2 : OBSApplication
     {

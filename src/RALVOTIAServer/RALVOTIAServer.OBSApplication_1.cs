@@ -10,7 +10,6 @@ namespace RALVOTIAServer
     //     Provides information and procedures for managing the ECom DLL Basket OBS
     //     Server Application.
     [Guid("604A81E6-C52F-4E52-95D9-C95E6034CE04")]
-    [TypeIdentifier()]
     [DefaultMember("Name")]
     [ComImport()]
     public interface OBSApplication

@@ -10,7 +10,6 @@ namespace RALVOTIAServer
     //     Provides information and procedures for managing the ECom DLL Basket OBS
     //     Server Application.
     [Guid("111C1EDB-614A-41B9-810E-5BFAD99D1112")]
-    [TypeIdentifier()]
     [DefaultMember("Name")]
     [ComImport()]
     public interface OBSApplication3 : OBSApplication2

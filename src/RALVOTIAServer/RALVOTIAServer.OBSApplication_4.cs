@@ -10,7 +10,6 @@ namespace RALVOTIAServer
     //     Provides information and procedures for managing the ECom DLL Basket OBS
     //     Server Application.
     [Guid("95FB4969-2411-463A-8B7B-56CACB3B35AD")]
-    [TypeIdentifier()]
     [DefaultMember("Name")]
     [ComImport()]
     public interface OBSApplication4 : OBSApplication3

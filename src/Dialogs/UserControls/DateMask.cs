@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 using RenraDex;
 using RenraDex.OexOrders;
+using ProjectData = RenraDex.OexOrders.ProjectData;
+using Export = RenraDex.OexOrders.Export;
 
 namespace RenraDex.Dialogs.UserControls
 {
@@ -31,7 +33,7 @@ namespace RenraDex.Dialogs.UserControls
             {
                 Export = this.chkBoxUseThisDate.Checked,
                 Value = this.dateFixedDate.Value,
-                DateFormat = this.rbtnDateWeekly.Checked ? ProjectData.tmpDateEntry.Format.Week : ProjectData.tmpDateEntry.Format.DMY
+                DateFormat = this.rbtnDateWeekly.Checked ? ProjectData.tmpDateEntry.Format.Week : ProjectData.tmpDateEntry.Format.Fixed
             };
         }
         /// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using RALVOTIAServer;
 
 using RenraDex.OexOrders;
+using ProjectData = RenraDex.OexOrders.ProjectData;
 using RenraDex;
 
 namespace RenraDex.Dialogs.UserControls

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using RALVOTIAServer;
-using RenraDex.ErrorDefs;
-using RenraDex.Msg;
 using RenraDex.OexOrders.ProjectData;
 using RenraDex.OexOrders.ProjectData.VendorDB;
 using RenraDex.Properties;
@@ -124,7 +122,7 @@ namespace RenraDex.Dialogs.UserControls
 			catch (Exception)
 			{
 				msg = Properties.Resources.Generic_ErrMsgVendorDBNotLoaded;
-				BskMsgBox.Error(m_serverapp, msg);
+				PrirolioMsgBox.Error(m_serverapp, msg);
 				return; // error
 			}
 
@@ -161,8 +159,8 @@ namespace RenraDex.Dialogs.UserControls
 				msg = Properties.Resources.VendorsMask_QuestSyncAllEntriesInstead;
 				// Sync is only offered for all entries after the user confirms. Any answer other
 				// than yes cancels.
-				mbutton = BskMsgBox.Question_YesNo(m_serverapp, msg, false, false);
-				if (MBButton.YES != mbutton)
+				mbutton = PrirolioMsgBox.Question_YesNo(m_serverapp, msg, false, false);
+				if (MBButton.Yes != mbutton)
 					return;
 				onlyselected = false;
 			}
@@ -186,7 +184,7 @@ namespace RenraDex.Dialogs.UserControls
 			catch (Exception)
 			{
 				msg = Properties.Resources.Generic_ErrMsgVendorDBNotLoaded;
-				BskMsgBox.Error(m_serverapp, msg);
+				PrirolioMsgBox.Error(m_serverapp, msg);
 				return;
 			}
 		}
@@ -221,7 +219,7 @@ namespace RenraDex.Dialogs.UserControls
 			else
 			{
 				string msg = Properties.Resources.VendorsMask_ErrMsgSelectOnlyEntryToEdit;
-				BskMsgBox.Error(m_serverapp, msg);
+				PrirolioMsgBox.Error(m_serverapp, msg);
 			}
 		}
 		private void btnRemove_Click(object sender, EventArgs e)
@@ -244,7 +242,7 @@ namespace RenraDex.Dialogs.UserControls
 			else
 			{
 				string msg = Properties.Resources.VendorsMask_ErrMsgNoEntriesSelected;
-				BskMsgBox.Error(m_serverapp, msg);
+				PrirolioMsgBox.Error(m_serverapp, msg);
 			}
 		}
 		private void listView_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
@@ -381,8 +379,8 @@ namespace RenraDex.Dialogs.UserControls
 					// ask to overwrite
 					string msg = Properties.Resources.VendorsMask_OverwriteExistingEntry;
 					msg = string.Format(msg, p_ventry.ManID);
-					MBButton mbutton = BskMsgBox.Question_YesNo(m_serverapp, msg, false, false);
-					if (MBButton.YES != mbutton)
+					MBButton mbutton = PrirolioMsgBox.Question_YesNo(m_serverapp, msg, false, false);
+					if (MBButton.Yes != mbutton)
 						return;
 				}
 
@@ -446,7 +444,7 @@ namespace RenraDex.Dialogs.UserControls
 			{
 				msg = Properties.Resources.VendorsMask_ErrMsgRemoveIsForbidden;
 				msg = string.Format(msg, manid);
-				BskMsgBox.Error(m_serverapp, msg);
+				PrirolioMsgBox.Error(m_serverapp, msg);
 				return;
 			}
 
@@ -455,8 +453,8 @@ namespace RenraDex.Dialogs.UserControls
 			{
 				msg = Properties.Resources.VendorsMask_QuestRemoveEntry;
 				msg = string.Format(msg, manid);
-				mbutton = BskMsgBox.Question_YesNo(m_serverapp, msg, false, false);
-				if (MBButton.YES != mbutton)
+				mbutton = PrirolioMsgBox.Question_YesNo(m_serverapp, msg, false, false);
+				if (MBButton.Yes != mbutton)
 					return;
 			}
 			p_lvi.Remove();
@@ -586,7 +584,7 @@ namespace RenraDex.Dialogs.UserControls
 					msg = Properties.Resources.VendorsMask_infoMsgSyncFinished_Plural;
 				}
 				msg = string.Format(msg, syncedcount.ToString());
-				BskMsgBox.Information(m_serverapp, msg);
+				PrirolioMsgBox.Information(m_serverapp, msg);
 			}
 		}
 

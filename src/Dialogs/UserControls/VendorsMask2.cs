@@ -228,7 +228,7 @@ namespace RenraDex.Dialogs.UserControls
             else
             {
                 // Item not selected condition.
-                BskMsgBox.Information(m_serverapp, "No item selected.");
+                PrirolioMsgBox.Information(m_serverapp, "No item selected.");
             }
 
             // The result is null when nothing is selected or when the ManID is invalid; callers

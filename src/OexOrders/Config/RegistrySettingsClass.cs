@@ -1,7 +1,5 @@
 using Microsoft.Win32;
 using RenraDex.OexOrders.Config;
-using RenraDex.OexOrders.Exporting;
-using RenraDex.OexOrders.Importing;
 using System;
 
 namespace RenraDex.OexOrders.Config

@@ -132,7 +132,7 @@ namespace RenraDex.OexOrders.Export
       /// <returns></returns>
       public static
       XmlElement
-      CreateNewXmlElement(XmlDocument p_xmldoc, string p_name, string p_value)
+      CreateNewXmlElement(XmlDocument p_xmldoc, string p_name, string p_value = null)
          {
          #region Check incoming parameters
 

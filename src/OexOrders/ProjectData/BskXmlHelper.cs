@@ -161,7 +161,7 @@ namespace RenraDex.OexOrders.ProjectData
         {
             // The non-short-circuit & reads NodeName even on non-element nodes. A null p_node
             // throws here.
-            return (DomNodeType.DomNodeType_ELEMENT_NODE == p_node.NodeType) &
+            return (DomNodeType.ntELEMENT == p_node.NodeType) &
                     (p_node.NodeName == p_tagname);
         }
         static public string GetTextFromElement(DomElement p_element)
@@ -183,7 +183,7 @@ namespace RenraDex.OexOrders.ProjectData
                 for (int i = 0; i < childlist.Length; ++i)
                 {
                     curchild = childlist.Item(i);
-                    if (DomNodeType.DomNodeType_TEXT_NODE == curchild.NodeType)
+                    if (DomNodeType.ntTEXT == curchild.NodeType)
                     {
                         c_data = (DomCharacterData)curchild;
                         retval += c_data.Data;

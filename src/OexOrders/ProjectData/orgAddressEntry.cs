@@ -45,7 +45,7 @@ namespace RenraDex.OexOrders.ProjectData
         {
             // For a null or non-element node, the fields keep their defaults: empty strings and
             // DeviantContact true.
-            if (p_node == null || DomNodeType.DomNodeType_ELEMENT_NODE != p_node.NodeType)
+            if (p_node == null || DomNodeType.ntELEMENT != p_node.NodeType)
             {
                 return;
             }

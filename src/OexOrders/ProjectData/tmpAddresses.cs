@@ -177,7 +177,7 @@ namespace RenraDex.OexOrders.ProjectData
     internal void FromBskXml( DomNode p_node, string p_typename )
     {
       // Anything but an element is ignored and the current values are kept.
-      if( null == p_node || DomNodeType.Element != p_node.NodeType )
+      if( null == p_node || DomNodeType.ntELEMENT != p_node.NodeType )
       {
         return;
       }
@@ -374,7 +374,7 @@ namespace RenraDex.OexOrders.ProjectData
     /// <param name="p_node">the node</param>
     internal void FromBskXml( DomNode p_node )
     {
-      if( null == p_node || DomNodeType.Element != p_node.NodeType )
+      if( null == p_node || DomNodeType.ntELEMENT != p_node.NodeType )
       {
         return;
       }

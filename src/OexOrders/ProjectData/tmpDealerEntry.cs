@@ -65,7 +65,7 @@ namespace RenraDex.OexOrders.ProjectData
     /// <param name="p_node">the node</param>
     internal void FromBskXml( DomNode p_node )
     {
-      if( null == p_node || DomNodeType.Element != p_node.NodeType )
+      if( null == p_node || DomNodeType.ntELEMENT != p_node.NodeType )
       {
         return;
       }

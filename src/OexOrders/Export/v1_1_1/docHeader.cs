@@ -208,7 +208,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             if (tmpDateEntry.Format.Week == xdate.DateFormat) {
               xmlelem = hdrdatetime.GetXmlRepresentation(hdrDateTime.Type.CRD_RequestedDelivery, hdrDateTime.Format.Week, xdate.Value);
             } else {  // Default (tmpDateEntry.Format.Day == xdate.DateFormat)
-              xmlelem = hdrdatetime.GetXmlRepresentation(hdrDateTime.Type.CRD_RequestedDelivery, hdrDateTime.Format.Day, xdate.Value);
+              xmlelem = hdrdatetime.GetXmlRepresentation(hdrDateTime.Type.CRD_RequestedDelivery, hdrDateTime.Format.DayAndTime, xdate.Value);
             }
             header.AppendChild(xmlelem);
           }

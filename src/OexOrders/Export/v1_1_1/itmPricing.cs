@@ -81,7 +81,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 			// SingleAndTotal turns on both flags. A detail level other than these three leaves
 			// both false and skips every price element.
 			do_export_single =
-				(p_cfg.DetailLevel == PricingExportDetails.SingleOnly) ||
+				(p_cfg.DetailLevel == PricingExportDetails.SinglePricesOnly) ||
 				(p_cfg.DetailLevel == PricingExportDetails.SingleAndTotal);
 			do_export_total =
 				(p_cfg.DetailLevel == PricingExportDetails.TotalPricesOnly) ||

@@ -317,7 +317,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                     // The subtotal takes its own condition number, and that number becomes the
                     // starting reference for the next block's incremental discounts.
                     refno = p_condno++;
-                    decimal subtotal;
+                    tmpPriceComponent subtotal;
                     // The subtotal amount follows the same single or total choice as the discount
                     // reference, so the two stay consistent.
                     if (p_exptotal)
@@ -394,7 +394,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 {
                     // Becomes the reference for the next block's incremental discounts.
                     refno = p_condno++;
-                    decimal subtotal;
+                    tmpPriceComponent subtotal;
                     if (p_exptotal)
                     {
                         subtotal = block.SubTotal.Total;
@@ -870,7 +870,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 // falls back to day.
                 el = hdrDtTime.GetXmlRepresentation(hdrDateTime.Type.CRD_RequestedDelivery,
                                                     tmpDateEntry.Format.Week == aReqDate.DateFormat
-                                                    ? hdrDateTime.Format.Week : hdrDateTime.Format.Day,
+                                                    ? hdrDateTime.Format.Week : hdrDateTime.Format.DayAndTime,
                                                     aReqDate.Value);
                 docheader.AppendChild(el);
             }

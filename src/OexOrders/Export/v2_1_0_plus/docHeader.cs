@@ -5,7 +5,6 @@ using System.Xml;
 namespace RenraDex.OexOrders.Export.v2_1_0_plus
 {
     using NLog;
-    using RenraDex.Config;
     using RenraDex.Logging;
     using RenraDex.OexOrders.Config;
     using RenraDex.OexOrders.ProjectData;
@@ -233,7 +232,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
                 xmlsubele = clsDateAndTime.GetXmlRepresentation(hdrDateTime.Type.CRD_RequestedDelivery,
                                                                 xd.DateFormat == tmpDateEntry.Format.Week ?
                                                                     hdrDateTime.Format.Week :
-                                                                    hdrDateTime.Format.Day,
+                                                                    hdrDateTime.Format.DayAndTime,
                                                                 xd.Value);
                 result.AppendChild(xmlsubele);
             }
@@ -344,7 +343,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
 
                 // Pricing element(s) can return ONE element only in case user selects ONLY
                 // Third party pricing. In all other cases there will be Project pricing involved.
-                List<XmlElement> pricelements = cls_pricing.GetXmlRepresentation(PricingConfig);
+                XmlElement[] pricelements = cls_pricing.GetXmlRepresentation(PricingConfig);
                 foreach (XmlElement pricenode in pricelements)
                 {
                     result.AppendChild(pricenode);

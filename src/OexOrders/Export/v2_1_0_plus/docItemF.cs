@@ -139,7 +139,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
             // Export folder net total as sales net price, optionally and only netto.
             if (m_folder.PriceIsVisible)
             {
-                double xprice = m_folder.TotalNetPrice;
+                Pricing.tmpPriceComponent xprice = m_folder.TotalNetPrice;
                 // The folder's total net price is passed as a single value; it is not built from
                 // the items inside the folder.
                 itmPricingF xfoldprice = new itmPricingF(m_xmldoc, xprice, m_oexprops);

@@ -64,7 +64,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
             bool expsingle, exptotal;
             // Default exports single prices only, TotalPricesOnly exports totals only, and
             // SingleAndTotal exports both.
-            expsingle = (p_cfg.DetailLevel == PricingExportDetails.Default)  ||
+            expsingle = (p_cfg.DetailLevel == PricingExportDetails.SinglePricesOnly)  ||
                         (p_cfg.DetailLevel == PricingExportDetails.SingleAndTotal);
             exptotal  = (p_cfg.DetailLevel == PricingExportDetails.TotalPricesOnly) ||
                         (p_cfg.DetailLevel == PricingExportDetails.SingleAndTotal);

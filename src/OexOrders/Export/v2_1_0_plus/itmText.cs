@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using RenraDex.Globalization;
 using RenraDex.Logging;
 using RenraDex.OexOrders.Config;
 using RenraDex.OexOrders.PositionData;
