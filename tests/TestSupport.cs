@@ -21,7 +21,8 @@ namespace RenraDex.Tests
     /// </summary>
     internal sealed class TestBasket
     {
-        public const string AppKey = "RENRADEX-TESTS";
+        /// <summary>Per test process, so that test runs side by side don't share registry settings.</summary>
+        public static readonly string AppKey = "RENRADEX-TESTS-" + System.Diagnostics.Process.GetCurrentProcess().Id;
         public readonly string Dir;
         public readonly string BasketPath;
         public RALVOTIAServer.Application App;
