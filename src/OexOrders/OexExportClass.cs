@@ -345,8 +345,10 @@ namespace RenraDex.OexOrders
             }
 
             // This is reached only after the dialog was confirmed and the date check passed.
-            // Failures of single documents are kept in the individual result entries.
-            p_results.StateCode_ = OexExportResultsState.FinishedCompletely;
+            // Failures of single documents are kept in the individual result entries; a cancelled
+            // save dialog keeps UserAbort.
+            if (OexExportResultsState.UserAbort != p_results.StateCode_)
+                p_results.StateCode_ = OexExportResultsState.FinishedCompletely;
 
             m_log.Trace("Leave.");
         }
