@@ -70,6 +70,8 @@ namespace RenraDex.BasketTypes
 				case CalcItemType.citStorageCost:
 				case CalcItemType.citContingentAdd:
 				case CalcItemType.citContingentSub:
+				case CalcItemType.citVATAdd:
+				case CalcItemType.citVATSub:
 					return true;
 				case CalcItemType.citArticleTotal:
 				case CalcItemType.citCashDiscount:
@@ -77,8 +79,6 @@ namespace RenraDex.BasketTypes
 				case CalcItemType.citPositionDiscount:
 				case CalcItemType.citDamageCost:
 				case CalcItemType.citExtensionCost:
-				case CalcItemType.citVATAdd:
-				case CalcItemType.citVATSub:
 				case CalcItemType.citTotal:
 					return false;
 				default:

@@ -354,12 +354,11 @@ namespace RenraDex.OexOrders
                 }
 
                 // If neither loop moved forward, the entry at i fits no known category. Throwing
-                // here is what stops the outer while loop from running forever. The message keeps
-                // its "{0}" placeholder unformatted.
+                // here is what stops the outer while loop from running forever.
                 if (i == iold)
                 {
                     ++i;
-                    throw new InvalidOperationException("Can not handle unexpected header discount type. Label: \"{0}\"");
+                    throw new InvalidOperationException(String.Format("Can not handle unexpected header discount type. Label: \"{0}\"", ecom_calc.GetDiscountLabel(batype, iold)));
                 }
 
                 // The subtotal is the net price with every markup removed and only the charges
@@ -435,7 +434,7 @@ namespace RenraDex.OexOrders
                 if (i == iold)
                 {
                     ++i;
-                    throw new InvalidOperationException("Can not handle unexpected header discount type. Label: \"{0}\"");
+                    throw new InvalidOperationException(String.Format("Can not handle unexpected header discount type. Label: \"{0}\"", ecom_calc.GetDiscountLabel(batype, iold)));
                 }
 
                 // For markups, only markups at or beyond i are deleted and all additional charges

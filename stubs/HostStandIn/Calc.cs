@@ -183,10 +183,10 @@ namespace HostStandIn
         public string GetAddChargeLabel(int pIdx) { return GetDiscountLabel(DiscountType.eBviDiscountType_AdditionalCharge, pIdx); }
         #endregion
 
-        /// <summary>Sums the gross prices of the given articles, quantity 1, no discounts.</summary>
+        /// <summary>Sums the gross prices of the given articles that count (see VItem.iArticles), quantity 1, no discounts.</summary>
         public void Initialize2(BasketView p_view, bool p_flag, string[] p_itemids)
         {
-            AItem[] items = p_itemids.Select(id => p_view.GetItem(id)).OfType<AItem>().ToArray();
+            AItem[] items = ((VItem)p_view.TopFolder).iArticles().Where(a => p_itemids.Contains(a.ItemId)).ToArray();
             m_purchase = m_pdpurchase = items.Sum(a => a.m_calc.GrossPurchaseTotal);
             m_sales = m_pdsales = items.Sum(a => a.m_calc.SalesTotal);
             m_qty = 1;
