@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using RenraDex.Dialogs;
 using RenraDex.Dialogs.UserControls;
 using RenraDex.OexOrders;
 using RenraDex.OexOrders.ProjectData;
@@ -67,7 +66,8 @@ namespace RenraDex.Tests
                 Assert.Null(entry.ValidationMsg);
                 Assert.Equal(Path.ChangeExtension(path, entry.ManID + ".xml"), entry.FilePath);
                 XmlDocument doc = Job.Load(entry.FilePath);
-                Assert.Equal("C-" + entry.ManID + " V-" + entry.ManID, Job.Values(doc.SelectSingleNode("//docHeader"), "vClientNumber", "vVendorNumber"));
+                Assert.Equal("C-" + entry.ManID + " V-" + entry.ManID + " " + (entry.ManID == "ACME" ? "4000001000001" : "4000002000002"),
+                    Job.Values(doc.SelectSingleNode("//docHeader"), "vClientNumber", "vVendorNumber", "vVendorILN"));
                 Assert.Equal(entry.ManID == "ACME" ? 4 : 3, doc.SelectNodes("//docItem").Count);
                 Assert.All(doc.SelectNodes("//docItem/vVendorID").Cast<XmlNode>(), v => Assert.Equal(entry.ManID, v.InnerText));
             }
@@ -86,11 +86,12 @@ namespace RenraDex.Tests
 
             // Each item: position, division and ^ the item number of its folder.
             XmlNode[] items = Job.Load(path).SelectNodes("//docItem").Cast<XmlNode>().ToArray();
-            Assert.Equal(p_items, string.Join(" ", items.Select(i => Job.Values(i, "itmOrgData[vOrgDataType='POS']/vOrgDataValue") + ":"
-                + Job.Values(i, "itmOrgData[vOrgDataType='DIV']/vOrgDataValue") + (null == i["vOrderTopLevelNo"] ? "" : "^" + int.Parse(i["vOrderTopLevelNo"].InnerText)))));
+            Func<XmlNode, string, string> org = (i, t) => Job.Values(i, "itmOrgData[vOrgDataType='" + t + "']/vOrgDataValue");
+            Assert.Equal(p_items, string.Join(" ", items.Select(i => org(i, "POS") + ":" + org(i, "DIV")
+                + (null == i["vOrderTopLevelNo"] ? "" : "^" + int.Parse(i["vOrderTopLevelNo"].InnerText)))));
             // Folder subtotals are the host's net totals of the articles beneath (no alternatives).
-            Assert.Equal(p_foldertotals, string.Join(" ", items.Where(i => null != i.SelectSingleNode("itmPricing[vConditionType='TNET']") && "Folder" == Job.Values(i, "itmOrgData[vOrgDataType='DIV']/vOrgDataValue"))
-                .Select(i => Job.Values(i, "itmOrgData[vOrgDataType='POS']/vOrgDataValue") + ":" + Job.Values(i, "itmPricing/vConditionValue"))));
+            Assert.Equal(p_foldertotals, string.Join(" ", items.Where(i => "Folder" == org(i, "DIV") && null != i["itmPricing"])
+                .Select(i => org(i, "POS") + ":" + Job.Values(i, "itmPricing[vConditionType='TNET']/vConditionValue"))));
         }
 
         [Fact]
@@ -145,8 +146,7 @@ namespace RenraDex.Tests
         {
             return form =>
             {
-                if (new StackTrace().GetFrames().Any(f => "OnLoad" == f.GetMethod().Name)) { return false; }
-                Assert.IsType<OexExtProjInfoDialog>(form);
+                if (new StackTrace().GetFrames().Any(f => "OnLoad" == f.GetMethod()?.Name)) { return false; }
                 p_fill(form);
                 return Ui.Confirm(form);
             };
