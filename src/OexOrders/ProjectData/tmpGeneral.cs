@@ -189,10 +189,8 @@ namespace RenraDex.OexOrders.ProjectData
                 // retrieve the date and parse
                 value = BskXmlHelper.GetValueFromChildElement(node_delivery, c_TAG_DATEREQESTED);
                 DateTime d;
-                // The date is parsed as UTC and turned back into local time before the time is cut
-                // off. West of UTC that can move it one day back: 2005-08-16 read at UTC-5 becomes
-                // 2005-08-15.
-                if (DateTime.TryParseExact(value, c_DATE_FORMAT, null, System.Globalization.DateTimeStyles.AssumeUniversal, out d))
+                // The date is parsed as local time, so it reads back as the day that was written.
+                if (DateTime.TryParseExact(value, c_DATE_FORMAT, null, System.Globalization.DateTimeStyles.AssumeLocal, out d))
                 {
                     m_daterequested.Value = d.ToLocalTime().Date;
                 }
