@@ -33,7 +33,7 @@ namespace ExampleHost
             if (results.ExOccured) { Console.WriteLine("Error: {0}", results.ExInfo.ExMessage); }
             foreach (OexExportResultEntry entry in results.ResultEntries)
             {
-                Console.WriteLine("Document: {0} ({1})", entry.ManName, entry.ManID ?? "all manufacturers");
+                Console.WriteLine("Document: {0}", entry.ManID == null ? "all manufacturers" : entry.ManName + " (" + entry.ManID + ")");
                 Console.WriteLine("  State: {0}", entry.StateCode);
                 Console.WriteLine("  Path: {0}", entry.FilePath);
                 if (entry.Validated) { Console.WriteLine("  Validation: {0}", entry.ValidationMsg ?? "valid"); }
