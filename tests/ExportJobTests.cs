@@ -130,8 +130,9 @@ namespace RenraDex.Tests
             OexExportResults results = basket.Export();
 
             Assert.True(results.ExOccured);
-            string logdir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EasternGraphics", "pCon.basket", "plugins", "oex", "log");
-            Assert.Contains(Directory.GetFiles(logdir, "*_oex.log"), f => Job.ReadShared(f).Contains("Reason: " + reason));
+            string appdata = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            Assert.Contains(Directory.GetFiles(appdata, "*_oex.log", SearchOption.AllDirectories),
+                f => "log" == Path.GetFileName(Path.GetDirectoryName(f)) && Job.ReadShared(f).Contains("Reason: " + reason));
         }
     }
 
