@@ -54,9 +54,8 @@ namespace RenraDex.Dialogs
             {
                 string msg = global::RenraDex.Properties.Resources.VendorSelectionDlg_ErrMsgLoadingVendorEntriesFailed;
                 PrirolioMsgBox.Error(m_serverapp, msg);
-                // Runs btnCancel_Click, which sets Cancel and disposes the form while it is still
-                // loading.
-                btnCancel.PerformClick();
+                // Cancel closes the dialog once it has loaded.
+                this.Close();
             }
         }
 

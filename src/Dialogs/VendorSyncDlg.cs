@@ -12,7 +12,7 @@ namespace RenraDex.Dialogs
 	{
 		/// <summary>
 		/// The caller reads the choice here, not from DialogResult. A plain field stays readable
-		/// after the button handlers dispose the form. Closing through the title bar leaves it
+		/// after the button handlers close the form. Closing through the title bar leaves it
 		/// unchanged.
 		/// </summary>
 		private VendorSyncDlgResult m_vendorsyncdlgresult;
@@ -68,14 +68,14 @@ namespace RenraDex.Dialogs
 			// DialogResult is reset to None so the caller relies only on VendorSyncDlgResult.
 			this.VendorSyncDlgResult = VendorSyncDlgResult.Yes;
 			DialogResult             = DialogResult.None;
-			this.Dispose();
+			this.Close();
 		}
 
 		private void btnYesToAll_Click(object sender, EventArgs e)
 		{
 			this.VendorSyncDlgResult = VendorSyncDlgResult.YesToAll;
 			DialogResult             = DialogResult.None;
-			this.Dispose();
+			this.Close();
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace RenraDex.Dialogs
 		{
 			this.VendorSyncDlgResult = VendorSyncDlgResult.Skip;
 			DialogResult             = DialogResult.None;
-			this.Dispose();
+			this.Close();
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace RenraDex.Dialogs
 		{
 			this.VendorSyncDlgResult = VendorSyncDlgResult.Cancel;
 			DialogResult             = DialogResult.None;
-			this.Dispose();
+			this.Close();
 		}
 		#endregion
 

@@ -139,6 +139,20 @@ namespace RenraDex.Dialogs.UserControls
 		#region event handlers
 		private void btnSyncAll_Click(object sender, EventArgs e)
 		{
+			// sync all entries with vendor db, asking for each one
+			try
+			{
+				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
+				{
+					vendordb.Open();
+					iSyncWith(vendordb.GetAllDataSets(), false, false);
+					vendordb.Close();
+				}
+			}
+			catch (Exception)
+			{
+				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
+			}
 		}
 		private void btnSyncSelected_Click(object sender, EventArgs e)
 		{
@@ -489,8 +503,6 @@ namespace RenraDex.Dialogs.UserControls
 			out bool p_yestoall)
 		{
 			ListViewItem lvi;     // current item
-			string manname;       // manufacturer /name
-			string msg;           // message to display
 			bool done;            // flag indicating whether we changed the entry
 
 			// init
@@ -506,24 +518,13 @@ namespace RenraDex.Dialogs.UserControls
 					// if silent don't ask, else ask whether to sync or not
 					if (!p_silent)
 					{
-						// resolve to man name
-						manname = tmpVendorEntry.ResolveToManName(m_serverapp.PackageManager,
-							p_ventry.ManID, true);
+						// show the entry in the list beside the one from the vendor db
+						VendorSyncDlg dlg = new VendorSyncDlg(iGetFromListViewItem(lvi), p_ventry);
+						dlg.ShowDialog();
+						int result = (int)dlg.VendorSyncDlgResult;
 
-						// create message with manname and manid
-						msg = Properties.Resources.VendorsMask_QuestSyncOverwriteExisting;
-						msg = string.Format(msg, p_ventry.ManID, manname);
-
-						int result = m_serverapp.GetMessageBox().Question2(
-							m_serverapp.ApplicationName,
-							msg,
-							Resources.Generic_Yes,
-							Resources.Generic_AlwaysYes,
-							Resources.Generic_No,
-							2, 2);
-
-						// stop on canacel
-						if (2 == result)
+						// stop on skip or cancel
+						if (2 <= result)
 							return done;
 
 						// user flag

@@ -126,7 +126,7 @@ namespace RenraDex.OexOrders.ProjectData
             tmpVendorEntry newent = null;
             if(p_manid != null && tmpVendorEntry.IsValidManId(p_manid))
             {
-                newent = this.Add(newent, false);
+                newent = this.Add(new tmpVendorEntry(p_manid), false);
             }
 
             return newent;

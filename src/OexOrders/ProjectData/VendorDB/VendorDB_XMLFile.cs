@@ -132,7 +132,7 @@ namespace RenraDex.OexOrders.ProjectData.VendorDB
 		private string iGetPathForVendorDB()
 		{
 			return	Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
-					@"\EasternGraphics\pCon.basket\plugins\oex";
+					@"\PeltaVo\pCon.basket\plugins\oex";
 		}
 
 

@@ -69,10 +69,17 @@ namespace RenraDex.OexOrders.ProjectData.VendorDB
 
             try
             {
-                // Sets the state to Loaded and returns true without reading any file, so m_vendors
-                // is left as it is.
-                this.m_state = VendorDBState.Loaded;
-                ret = true;
+                // Reads the file that Store writes; a missing or unreadable file leaves the state
+                // as it is and returns false.
+                using (IVendorDB vendordb = new VendorDB_XMLFile(null))
+                {
+                    ret = vendordb.Open();
+                    if (ret)
+                    {
+                        this.m_vendors.Add(vendordb.GetAllDataSets(), true);
+                        this.m_state = VendorDBState.Loaded;
+                    }
+                }
             }
             catch (Exception)
             {
