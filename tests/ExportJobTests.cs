@@ -139,15 +139,11 @@ namespace RenraDex.Tests
     /// <summary>Helpers of the export tests.</summary>
     internal static class Job
     {
-        /// <summary>
-        /// Answers the project information dialog: p_fill, then OK. Its Load pumps messages (the
-        /// vendor list), so the dialog is answered only once Load has returned.
-        /// </summary>
+        /// <summary>Answers the project information dialog: p_fill, then OK.</summary>
         public static Func<Form, bool> ProjectInfo(Action<Form> p_fill)
         {
             return form =>
             {
-                if (new StackTrace().GetFrames().Any(f => "OnLoad" == f.GetMethod()?.Name)) { return false; }
                 p_fill(form);
                 return Ui.Confirm(form);
             };

@@ -42,12 +42,6 @@ namespace RenraDex.Tests
             return true;
         }
 
-        /// <summary>Ui.Confirm once the form has loaded: the vendors mask pumps messages while it loads.</summary>
-        private static bool ConfirmLoaded(Form p_form)
-        {
-            return !new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad") && Ui.Confirm(p_form);
-        }
-
         private static void AssertEnded(OexExportResults p_results, OexExportResultsState p_state, string p_msg)
         {
             Assert.False(p_results.ExOccured, p_results.ExOccured ? p_results.ExInfo.GetLoggableExceptionMessage() : null);
@@ -170,7 +164,7 @@ namespace RenraDex.Tests
             var basket = new TestBasket("basket-two-manufacturers.xml");
             basket.UseDefaultPath(SpecVersionID.v2_1_0_plus, s => { s.ExportPerMan = true; s.DefExportPath = Path.Combine(basket.Dir, p_pattern); });
 
-            OexExportResults results = basket.Export(ConfirmLoaded);
+            OexExportResults results = basket.Export(Ui.Confirm);
 
             Assert.Equal(OexExportResultsState.FinishedCompletely + " ", results.StateCode + " " + (results.ExOccured ? results.ExInfo.GetLoggableExceptionMessage() : ""));
             Assert.Equal(new[] { p_first, p_second }, results.ResultEntries.Select(e => Path.GetFileName(e.FilePath)).OrderBy(n => n, StringComparer.Ordinal));

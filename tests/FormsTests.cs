@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,6 +31,9 @@ namespace RenraDex.Tests
             ThreadExceptionEventHandler onerror = (s, e) => errors.Add(e.Exception);
             var opened = new List<string>();
             OexExportResults results = null;
+            var vendordb = new VendorDbFile();
+            // The vendor selection dialog lists the vendor database; without one it reports and closes.
+            vendordb.Store(VendorDbFile.Entry("ACME", "4000001000001", "V-1", "C-1", ""));
             Application.ThreadException += onerror;
             try
             {
@@ -44,8 +46,6 @@ namespace RenraDex.Tests
                     : p_form == "VendorInputDlg" ? new[] { "vendorsMask", "btnAdd" } : null;
                 Ui.Drive(open, form =>
                 {
-                    // A form whose Load still runs (the vendor list pumps messages while it fills) is left for a later tick.
-                    if (new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad")) { return false; }
                     bool first = !opened.Contains(form.Name);
                     if (first) { opened.Add(form.Name); }
                     if (opener != null && form.Name == "OexExtProjInfoDialog")
@@ -56,7 +56,7 @@ namespace RenraDex.Tests
                     return Ui.Cancel(form);
                 });
             }
-            finally { Application.ThreadException -= onerror; }
+            finally { Application.ThreadException -= onerror; vendordb.Dispose(); }
 
             Assert.Empty(errors);
             if (results != null) { Assert.Equal(OexExportResultsState.UserAbort + " ", results.StateCode + " " + (results.ExOccured ? results.ExInfo.GetLoggableExceptionMessage() : "")); }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -97,22 +98,33 @@ namespace RenraDex.Tests
     {
         /// <summary>
         /// Runs p_action; each form that opens meanwhile is handed to p_onform from a timer tick of
-        /// the form's own message loop, until p_onform says it has been handled.
+        /// the form's own message loop, once no Load is pumping messages, until p_onform says it has
+        /// been handled. A failure of p_onform, or a minute gone by, closes the open forms and fails.
         /// </summary>
         public static void Drive(Action p_action, Func<Form, bool> p_onform)
         {
             var handled = new HashSet<Form>();
+            Exception failure = null;
+            DateTime deadline = DateTime.Now.AddMinutes(1);
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                if (new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad" || f.GetMethod().Name.EndsWith("_Load"))) { return; }
+                try
                 {
-                    if (form.Visible && !handled.Contains(form) && p_onform(form)) { handled.Add(form); }
+                    if (failure == null && DateTime.Now > deadline) { throw new TimeoutException("A dialog stayed open."); }
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (failure == null && form.Visible && !handled.Contains(form) && p_onform(form)) { handled.Add(form); }
+                    }
                 }
+                catch (Exception ex) { failure = failure ?? ex; }
+                if (failure != null) { foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) { form.Close(); } }
             };
             timer.Start();
             try { p_action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) { throw new Xunit.Sdk.XunitException("While answering a dialog: " + failure); }
         }
 
         /// <summary>Presses the form's OK button.</summary>
