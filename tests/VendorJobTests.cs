@@ -293,6 +293,27 @@ namespace RenraDex.Tests
             Assert.Equal("V-N C-N", Kept(basket, "VNORD"));
         }
 
+        [Fact]
+        public void SyncWritesTheEntriesToTheVendorDatabaseForTheNextProject()
+        {
+            Run(Basket(true), dlg =>
+            {
+                Edit(dlg, "VACME", "V-A", "C-A");
+                Button(dlg.vendorsMask, "btnSyncAll").PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            var vendordb = new tmpVendorDB();
+            Assert.True(vendordb.Load());
+            Assert.Equal("V-A", vendordb.Vendors.GetEntry("VACME").VendorNumber);
+
+            // another project takes the entry from the database
+            Run(Basket(true), dlg =>
+            {
+                Assert.Equal("complete V-A C-A", Show(dlg, "VACME"));
+                dlg.btnCancel.PerformClick();
+            });
+        }
+
         [Theory]
         [InlineData("btnYes", "btnNo", 2, "complete V-A C-A|complete mine-N C-N", "1 entry was updated")]
         [InlineData("btnYesToAll", "btnYesToAll", 1, "complete V-A C-A|complete V-N C-N", "2 entries were updated")]

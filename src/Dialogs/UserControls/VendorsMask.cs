@@ -152,7 +152,9 @@ namespace RenraDex.Dialogs.UserControls
 			catch (Exception)
 			{
 				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
+				return;
 			}
+			iStoreInVendorDB(false);
 		}
 		private void btnSyncSelected_Click(object sender, EventArgs e)
 		{
@@ -201,6 +203,7 @@ namespace RenraDex.Dialogs.UserControls
 				PrirolioMsgBox.Error(m_serverapp, msg);
 				return;
 			}
+			iStoreInVendorDB(onlyselected);
 		}
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
@@ -495,6 +498,29 @@ namespace RenraDex.Dialogs.UserControls
 						iInsertLine(ventry, null, false, true);
 					}
 				}
+			}
+		}
+
+		// writes the synced entries (a row kept against the vendor db included) back to the vendor
+		// db, so that they are there in the next run
+		private void iStoreInVendorDB(bool p_onlyselected)
+		{
+			tmpVendorDB vendordb = new tmpVendorDB();
+			string dbpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
+				+ OexOrders.CONSTANTS.VENDORDB_DIRNAME + "\\" + OexOrders.CONSTANTS.VENDORDB_FILENAME;
+			// a vendor db that exists but can't be read is not overwritten
+			if (!vendordb.Load() && System.IO.File.Exists(dbpath))
+			{
+				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
+				return;
+			}
+			foreach (ListViewItem lvi in (p_onlyselected ? (IList)listView.SelectedItems : listView.Items))
+			{
+				vendordb.Vendors.Add(iGetFromListViewItem(lvi), true);
+			}
+			if (!vendordb.Store())
+			{
+				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
 			}
 		}
 
