@@ -140,12 +140,15 @@ namespace RenraDex.Dialogs.UserControls
 		private void btnSyncAll_Click(object sender, EventArgs e)
 		{
 			// sync all entries with vendor db, asking for each one
+			tmpVendorEntry[] visavailable;
+			bool dbread;
 			try
 			{
 				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
 				{
-					vendordb.Open();
-					iSyncWith(vendordb.GetAllDataSets(), false, false);
+					dbread = vendordb.Open();
+					visavailable = vendordb.GetAllDataSets();
+					iSyncWith(visavailable, false, false);
 					vendordb.Close();
 				}
 			}
@@ -154,7 +157,7 @@ namespace RenraDex.Dialogs.UserControls
 				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
 				return;
 			}
-			iStoreInVendorDB(false);
+			iStoreInVendorDB(visavailable, dbread, false);
 		}
 		private void btnSyncSelected_Click(object sender, EventArgs e)
 		{
@@ -163,6 +166,7 @@ namespace RenraDex.Dialogs.UserControls
 			string msg;
 			MBButton mbutton;
 			bool onlyselected;
+			bool dbread;
 
 			if (listView.SelectedItems.Count != 0)
 			{
@@ -188,7 +192,7 @@ namespace RenraDex.Dialogs.UserControls
 			{
 				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
 				{
-					vendordb.Open();
+					dbread = vendordb.Open();
 					visavailable = vendordb.GetAllDataSets();
 					// A silent sync shows no per-entry question and no summary. It only updates
 					// rows whose ManID already exists (only selected rows when onlyselected is
@@ -203,7 +207,7 @@ namespace RenraDex.Dialogs.UserControls
 				PrirolioMsgBox.Error(m_serverapp, msg);
 				return;
 			}
-			iStoreInVendorDB(onlyselected);
+			iStoreInVendorDB(visavailable, dbread, onlyselected);
 		}
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
@@ -501,24 +505,25 @@ namespace RenraDex.Dialogs.UserControls
 			}
 		}
 
-		// writes the synced entries (a row kept against the vendor db included) back to the vendor
-		// db, so that they are there in the next run
-		private void iStoreInVendorDB(bool p_onlyselected)
+		// writes the vendor db's entries with the synced rows (a row kept against the vendor db
+		// included) back to the vendor db, so that they are there in the next run
+		private void iStoreInVendorDB(tmpVendorEntry[] p_dbentries, bool p_dbread, bool p_onlyselected)
 		{
-			tmpVendorDB vendordb = new tmpVendorDB();
 			string dbpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
 				+ OexOrders.CONSTANTS.VENDORDB_DIRNAME + "\\" + OexOrders.CONSTANTS.VENDORDB_FILENAME;
 			// a vendor db that exists but can't be read is not overwritten
-			if (!vendordb.Load() && System.IO.File.Exists(dbpath))
+			if (!p_dbread && System.IO.File.Exists(dbpath))
 			{
 				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
 				return;
 			}
+			tmpVendors vendors = new tmpVendors();
+			vendors.Add(p_dbentries, true);
 			foreach (ListViewItem lvi in (p_onlyselected ? (IList)listView.SelectedItems : listView.Items))
 			{
-				vendordb.Vendors.Add(iGetFromListViewItem(lvi), true);
+				vendors.Add(iGetFromListViewItem(lvi), true);
 			}
-			if (!vendordb.Store())
+			if (!new tmpVendorDB().Store(vendors))
 			{
 				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
 			}
