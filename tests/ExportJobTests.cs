@@ -56,7 +56,7 @@ namespace RenraDex.Tests
             {
                 Ui.Get<TextBox>(f, "txtBoxDealerOrderNumber").Text = "PO-4711";
                 Ui.Get<VendorsMask>(f, "vendorsMask").MergeVendorEntries(new[] {
-                    Job.Vendor("ACME", "4000001000001", "V-ACME", "C-ACME"), Job.Vendor("NORD", "4000002000002", "V-NORD", "C-NORD") }, false);
+                    VendorDbFile.Entry("ACME", "4000001000001", "V-ACME", "C-ACME", ""), VendorDbFile.Entry("NORD", "4000002000002", "V-NORD", "C-NORD", "") }, false);
             }));
 
             Assert.Equal(OexExportResultsState.FinishedCompletely, results.StateCode);
@@ -153,12 +153,7 @@ namespace RenraDex.Tests
         public static void Order(Form p_dialog)
         {
             Ui.Get<TextBox>(p_dialog, "txtBoxDealerOrderNumber").Text = "PO-4711";
-            Ui.Get<VendorMask>(p_dialog, "vendorMask").SetVendorData(Vendor("ACME", "4000001000001", "V-1", "C-1"));
-        }
-
-        public static tmpVendorEntry Vendor(string p_manid, string p_iln, string p_vendorno, string p_clientno)
-        {
-            return new tmpVendorEntry(p_manid) { ILN = p_iln, VendorNumber = p_vendorno, ClientNumber = p_clientno };
+            Ui.Get<VendorMask>(p_dialog, "vendorMask").SetVendorData(VendorDbFile.Entry("ACME", "4000001000001", "V-1", "C-1", ""));
         }
 
         /// <summary>The one result entry of a finished export: saved, validated, valid.</summary>
