@@ -271,6 +271,16 @@ namespace RenraDex.OexOrders.Export.v1_1_1
           }
 
 
+        // hdrText - HEAD: the lines of the basket's visible header texts
+        String[] hdrtexts = m_oexprops.HeaderData.ProjTexts.CommonHeaderText;
+        if (hdrtexts.Length > 0)
+          {
+            hdrText hdrtext = new hdrText(m_xmldoc, m_oexprops);
+            xmlelem = hdrtext.GetXmlRepresentation(hdrText.Type.HEAD_HeaderText, String.Join("\n", hdrtexts));
+            header.AppendChild(xmlelem);
+          }
+
+
         // vReference
         //   - vRefType:
         //      - LNK Link
