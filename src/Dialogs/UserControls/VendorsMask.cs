@@ -140,33 +140,14 @@ namespace RenraDex.Dialogs.UserControls
 		private void btnSyncAll_Click(object sender, EventArgs e)
 		{
 			// sync all entries with vendor db, asking for each one
-			tmpVendorEntry[] visavailable;
-			bool dbread;
-			try
-			{
-				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
-				{
-					dbread = vendordb.Open();
-					visavailable = vendordb.GetAllDataSets();
-					iSyncWith(visavailable, false, false);
-					vendordb.Close();
-				}
-			}
-			catch (Exception)
-			{
-				PrirolioMsgBox.Error(m_serverapp, Properties.Resources.Generic_ErrMsgVendorDBNotLoaded);
-				return;
-			}
-			iStoreInVendorDB(visavailable, dbread, false);
+			iSyncWithVendorDB(false, false);
 		}
 		private void btnSyncSelected_Click(object sender, EventArgs e)
 		{
 			// sync with vendor db
-			tmpVendorEntry[] visavailable;
 			string msg;
 			MBButton mbutton;
 			bool onlyselected;
-			bool dbread;
 
 			if (listView.SelectedItems.Count != 0)
 			{
@@ -185,29 +166,10 @@ namespace RenraDex.Dialogs.UserControls
 				onlyselected = false;
 			}
 
-			// try to access vendor db
-			// if fails -> error msg
-			//  if ok -> sync with req'd entries
-			try
-			{
-				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
-				{
-					dbread = vendordb.Open();
-					visavailable = vendordb.GetAllDataSets();
-					// A silent sync shows no per-entry question and no summary. It only updates
-					// rows whose ManID already exists (only selected rows when onlyselected is
-					// true), and it never adds rows.
-					iSyncWith(visavailable, onlyselected, true);
-					vendordb.Close();
-				}
-			}
-			catch (Exception)
-			{
-				msg = Properties.Resources.Generic_ErrMsgVendorDBNotLoaded;
-				PrirolioMsgBox.Error(m_serverapp, msg);
-				return;
-			}
-			iStoreInVendorDB(visavailable, dbread, onlyselected);
+			// A silent sync shows no per-entry question and no summary. It only updates
+			// rows whose ManID already exists (only selected rows when onlyselected is
+			// true), and it never adds rows.
+			iSyncWithVendorDB(onlyselected, true);
 		}
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
@@ -503,6 +465,35 @@ namespace RenraDex.Dialogs.UserControls
 					}
 				}
 			}
+		}
+
+		// syncs the entries with the vendor db and writes the synced rows back to it
+		private void iSyncWithVendorDB(bool p_onlyselected, bool p_silent)
+		{
+			tmpVendorEntry[] visavailable;
+			bool dbread;
+			string msg;
+
+			// try to access vendor db
+			// if fails -> error msg
+			//  if ok -> sync with req'd entries
+			try
+			{
+				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
+				{
+					dbread = vendordb.Open();
+					visavailable = vendordb.GetAllDataSets();
+					iSyncWith(visavailable, p_onlyselected, p_silent);
+					vendordb.Close();
+				}
+			}
+			catch (Exception)
+			{
+				msg = Properties.Resources.Generic_ErrMsgVendorDBNotLoaded;
+				PrirolioMsgBox.Error(m_serverapp, msg);
+				return;
+			}
+			iStoreInVendorDB(visavailable, dbread, p_onlyselected);
 		}
 
 		// writes the vendor db's entries with the synced rows (a row kept against the vendor db
