@@ -147,13 +147,14 @@ namespace HostStandIn
         }
 
         private decimal iNet() { return iRun(DiscountType.eBviDiscountType_Gross, null); }
+        private decimal iVat() { return Math.Round(iNet() * m_vat / 100, 2); }
         private object iPrice(CalcItemType p_type, decimal p_single) { return Item(p_type, true, 0, p_single, p_single * Qty, m_cur); }
 
         internal decimal NetTotal { get { return iNet() * Qty; } }
         internal decimal PurchaseTotal { get { return iRun(DiscountType.eBviDiscountType_Vendor, null) * Qty; } }
         internal decimal SalesTotal { get { return m_sales * Qty; } }
         internal decimal GrossPurchaseTotal { get { return m_purchase * Qty; } }
-        internal decimal VATTotal { get { return Math.Round(iNet() * m_vat / 100, 2) * Qty; } }
+        internal decimal VATTotal { get { return iVat() * Qty; } }
 
         public bool AlternativePosition { get { return m_alt; } }
         public double Quantity { get { return m_qty; } }
@@ -164,7 +165,7 @@ namespace HostStandIn
 
         public override object GetVAT()
         {
-            decimal vat = Math.Round(iNet() * m_vat / 100, 2);
+            decimal vat = iVat();
             return Item(CalcItemType.citVATAdd, true, m_vat, vat, vat * Qty, m_cur);
         }
 
