@@ -146,19 +146,24 @@ namespace RenraDex.Tests
             }
         }
 
-        /// <summary>In week mode a week from 1 to 53 moves the date into that week; other input leaves it.</summary>
+        /// <summary>
+        /// In week mode a week from 1 to 53 moves the date into that week; other input, or a year
+        /// typed while the week box is empty, leaves it.
+        /// </summary>
         [Theory]
-        [InlineData(true, "10", 10)]
-        [InlineData(true, "54", 2)]
-        [InlineData(true, "x", 2)]
-        [InlineData(false, "10", 2)]
-        public void WeekInputMovesTheRequestedDate(bool p_weekly, string p_week, int p_expected)
+        [InlineData(true, "10", null, 10)]
+        [InlineData(true, "54", null, 2)]
+        [InlineData(true, "x", null, 2)]
+        [InlineData(true, "", "2028", 2)]
+        [InlineData(false, "10", null, 2)]
+        public void WeekInputMovesTheRequestedDate(bool p_weekly, string p_week, string p_year, int p_expected)
         {
             var mask = new DateMask();
             var entry = new tmpDateEntry { Export = true, Value = new DateTime(2027, 1, 12), DateFormat = p_weekly ? tmpDateEntry.Format.Week : tmpDateEntry.Format.Fixed };
             mask.SetData(entry);
 
             Ui.Get<TextBox>(mask, "txtBoxWeek").Text = p_week;
+            if (p_year != null) { Ui.Get<TextBox>(mask, "txtBoxYear").Text = p_year; }
 
             tmpDateEntry data = mask.GetData();
             int week = System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(data.Value, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);

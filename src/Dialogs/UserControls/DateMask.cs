@@ -141,9 +141,10 @@ namespace RenraDex.Dialogs.UserControls
             {
                 // Only weeks 1 to 53 are applied. A number outside that range is kept in the box
                 // but ignored here.
-                if ((0 < value) && (53 >= value))
+                int year;
+                if ((0 < value) && (53 >= value) && int.TryParse(txtBoxYear.Text, out year))
                 {
-                    Export.Helper.GetDateFromIsoWeek(value, int.Parse(txtBoxYear.Text), out dt);
+                    Export.Helper.GetDateFromIsoWeek(value, year, out dt);
 
                     // In fixed mode the week/year boxes are display only and never drive the
                     // picker.
@@ -189,9 +190,10 @@ namespace RenraDex.Dialogs.UserControls
             if (int.TryParse(txtBox.Text, out value))
             {
                 // Only years 2000 to 2099 are applied to the picker.
-                if ((2000 <= value) && (2099 >= value))
+                int week;
+                if ((2000 <= value) && (2099 >= value) && int.TryParse(txtBoxWeek.Text, out week))
                 {
-                    Export.Helper.GetDateFromIsoWeek(int.Parse(txtBoxWeek.Text), value, out dt);
+                    Export.Helper.GetDateFromIsoWeek(week, value, out dt);
 
                     if (rbtnDateWeekly.Checked)
                         dateFixedDate.Value = dt;
