@@ -39,6 +39,9 @@ namespace RenraDex.Dialogs.UserControls
         public VendorsMask2()
         {
             InitializeComponent();
+            this.listView.Groups.Add(c_GRPKEY_NEW, Properties.Resources.VendorsMask_lvgrpNew);
+            this.listView.Groups.Add(c_GRPKEY_INCOMPLETE, Properties.Resources.VendorsMask_lvgrpIncomplete);
+            this.listView.Groups.Add(c_GRPKEY_COMPLETE, Properties.Resources.VendorsMask_lvgrpComplete);
         }
 
         /// <summary>
@@ -77,8 +80,6 @@ namespace RenraDex.Dialogs.UserControls
         public void InsertLine(tmpVendorEntry p_ventry, string p_manname, bool p_checked, bool p_nowarnmsg)
         {
             ListViewItem lvi;
-            // ListView.Groups[key] yields null for a key it does not hold, which leaves the row
-            // outside any group.
             string grpkey = this.iDetermineGroupMembership(p_ventry);
             string manname;
 
