@@ -255,8 +255,8 @@ namespace RenraDex.OexOrders.Config
     }
 
     /// <summary>
-    /// Writes the fields directly, bypassing the setters, then validates; the changed flag is not
-    /// set by these assignments, so validation only runs if it was still pending.
+    /// Writes the fields directly, bypassing the setters, then marks the settings changed and
+    /// validates them.
     /// </summary>
     public void SetContentFrom(HeaderPricingConfig p_hpcfg)
     {
@@ -268,6 +268,7 @@ namespace RenraDex.OexOrders.Config
       m_header_discounts         = p_hpcfg.ExportHeaderDiscounts;
       m_header_discount_expmode  = p_hpcfg.HeaderDiscountExportMode;
       m_header_net_price         = p_hpcfg.ExportHeaderNetPrice;
+      m_changed = true;
       Validate();
     }
 
@@ -556,8 +557,7 @@ namespace RenraDex.OexOrders.Config
 
 
     /// <summary>
-    /// Copies all fields directly without marking the settings changed, so Validate only checks
-    /// them if a modification was still pending.
+    /// Copies all fields directly, then marks the settings changed so Validate checks them.
     /// </summary>
     public void SetContentFrom(ItemPricingConfig p_ipcfg)
     {
@@ -572,6 +572,7 @@ namespace RenraDex.OexOrders.Config
       m_sales_discount_expmode    = p_ipcfg.SalesDiscountExportMode;
       m_sales_net_price           = p_ipcfg.ExportSalesNetPrice;
       m_vat                       = p_ipcfg.ExportVAT;
+      m_changed = true;
       Validate();
     }
 
