@@ -199,8 +199,6 @@ namespace RenraDex.OexOrders.Export
          Match         match;
          int           captscnt;
          int           I;
-         // The first line-break character found decides whether CR or LF is treated as the line
-         // separator for the whole string.
          int           idx_crlf = p_str.IndexOfAny(new char[] {'\r', '\n'});
 
          if(-1 == idx_crlf)
@@ -210,9 +208,9 @@ namespace RenraDex.OexOrders.Export
          else
             {
             // A run of the other break character after a separator is swallowed, so "a\r\nb" gives
-            // two lines, not three. Repeated separators of the leading kind produce empty lines,
+            // two lines, not three. Repeated separators of the same kind produce empty lines,
             // so "a\r\rb" gives "a", "", "b".
-            reg = new Regex(('\r' == p_str[idx_crlf] ? @"^([^\r\n]*)(\r[\n]*([^\r\n]*))*" : @"^([^\r\n]*)(\n[\r]*([^\r\n]*))*"));
+            reg = new Regex(@"^([^\r\n]*)((?:\r[\n]*|\n[\r]*)([^\r\n]*))*");
             match = reg.Match(p_str);
 
             if(match.Success)
@@ -468,7 +466,7 @@ namespace RenraDex.OexOrders.Export
          // into a neighbouring year. The return value then reports the mismatch.
          p_dt = p_dt.AddDays(7 * (p_week - 1));
          // Starting Thursday that is the middle of the requested week:
-         p_dt = p_dt.AddDays(4);
+         p_dt = p_dt.AddDays(3);
 
          // Because the result is the Thursday of the week, its calendar year always equals the ISO
          // year for valid week numbers.
