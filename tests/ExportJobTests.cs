@@ -20,11 +20,16 @@ namespace RenraDex.Tests
         [InlineData(SpecVersionID.v1_1_1, "1.1.1", "1", "4", "Büro 2. OG|Lieferung|frei Haus", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
         public void ExportsTheBasketAsOneDocument(SpecVersionID p_version, string p_doctype, string p_itemno, string p_qty, string p_hdrtext, string p_prices)
         {
-            // A visible header text of three lines with mixed line ends and a hidden one; only 1.1.1 writes
-            // header texts.
-            var basket = new TestBasket(p_edit: d => d.DocumentElement.InnerXml += "<headertexts><row type='Additional' id='HeaderText'/>"
-                + "<row type='Additional' id='InternalNote' visible='false'/></headertexts><text id='HeaderText' lang='de'>Büro 2. OG&#13;&#10;Lieferung&#10;frei Haus</text>"
-                + "<text id='InternalNote' lang='de'>Nicht exportieren</text>");
+            // A visible header text of three lines with mixed line ends and a hidden one; only 1.1.1
+            // writes header texts. The filing cabinet has no short text.
+            var basket = new TestBasket(p_edit: d =>
+            {
+                d.DocumentElement.InnerXml += "<headertexts><row type='Additional' id='HeaderText'/>"
+                    + "<row type='Additional' id='InternalNote' visible='false'/></headertexts><text id='HeaderText' lang='de'>Büro 2. OG&#13;&#10;Lieferung&#10;frei Haus</text>"
+                    + "<text id='InternalNote' lang='de'>Nicht exportieren</text>";
+                XmlNode text = d.SelectSingleNode("//article[@base='FC-3']/text");
+                text.ParentNode.RemoveChild(text);
+            });
             string path = basket.UseDefaultPath(p_version, s => s.HeaderPricingCfg.ApplyPreset_Completely());
 
             OexExportResults results = basket.Export(Job.ProjectInfo(Job.Order));

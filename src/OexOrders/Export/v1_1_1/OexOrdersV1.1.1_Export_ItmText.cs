@@ -174,6 +174,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
          txtlines = iRetrieveArticleShortText();
+         txtlines = (0 == txtlines.Length) ? new string[] {String.Empty} : txtlines;
 
          // The short text is always written, limited to a single line.
          texttag = iCreateItemTextElement(Type.ARTS_ShortText, txtlines, true);
