@@ -112,8 +112,8 @@ namespace RenraDex.OexOrders
             // => Invalid argument => no operation
             if (null == p_tbox) { return; }
 
-            // Validation runs on the InputValidation stored in the box's Tag, while the error text
-            // comes from this instance's m_lastvalmsg.
+            // Validation runs on the InputValidation stored in the box's Tag, and the error text
+            // comes from that same instance's LastValidationMsg.
             InputValidation p_inpval = p_tbox.Tag as InputValidation;
             if (null == p_inpval) { return; }
 
@@ -132,7 +132,7 @@ namespace RenraDex.OexOrders
 
             if (null != m_errorprov)
             {
-                m_errorprov.SetError(p_tbox, m_lastvalmsg);
+                m_errorprov.SetError(p_tbox, p_inpval.LastValidationMsg);
             }
         }
     }
