@@ -119,14 +119,19 @@ namespace RenraDex.Tests
             Assert.True(File.Exists(path));
         }
 
-        [Fact]
-        public void CancellingTheSaveDialogEndsTheExportAsUserAbort()
+        [Theory]
+        [InlineData("basket-small.xml", false)]
+        [InlineData("basket-two-manufacturers.xml", true)]
+        public void CancellingTheSaveDialogEndsTheExportAsUserAbort(string p_example, bool p_perman)
         {
-            var basket = new TestBasket();
+            var basket = new TestBasket(p_example);
+            basket.Settings(s => s.ExportPerMan = p_perman);
+            int asked = 0;
 
-            OexExportResults results = basket.Export(f => AnswerSaveDialog(f, null));
+            OexExportResults results = basket.Export(f => { asked += f is OexExtProjInfoDialog ? 0 : 1; return AnswerSaveDialog(f, null); });
 
             AssertEnded(results, OexExportResultsState.UserAbort, Resources.OexExportClass_ResMsgExportCanceledManually);
+            Assert.Equal(1, asked);
             Assert.Equal(new[] { "basket.xml" }, Directory.GetFiles(basket.Dir, "*.xml").Select(Path.GetFileName));
         }
 

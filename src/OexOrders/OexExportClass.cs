@@ -285,6 +285,8 @@ namespace RenraDex.OexOrders
                         // A failure for one manufacturer is recorded in its entry, and the loop
                         // goes on with the next manufacturer.
                         iSingleManufacturerExport(p_vitemfilter, p_results, kv.Key);
+                        if (p_results.StateCode == OexExportResultsState.UserAbort)
+                            return;
                     }
                 }
                 else
@@ -294,6 +296,8 @@ namespace RenraDex.OexOrders
                         eprops.PositionTable = kv.Value;
                         eprops.PositionTree = null;
                         iSingleManufacturerExport(p_vitemfilter, p_results, kv.Key);
+                        if (p_results.StateCode == OexExportResultsState.UserAbort)
+                            return;
                     }
                 }
             }
@@ -342,13 +346,13 @@ namespace RenraDex.OexOrders
                 }
 
                 iSingleFullProjectExport(p_vitemfilter, p_results);
+                if (p_results.StateCode == OexExportResultsState.UserAbort)
+                    return;
             }
 
             // This is reached only after the dialog was confirmed and the date check passed.
-            // Failures of single documents are kept in the individual result entries; a cancelled
-            // save dialog keeps UserAbort.
-            if (OexExportResultsState.UserAbort != p_results.StateCode_)
-                p_results.StateCode_ = OexExportResultsState.FinishedCompletely;
+            // Failures of single documents are kept in the individual result entries.
+            p_results.StateCode_ = OexExportResultsState.FinishedCompletely;
 
             m_log.Trace("Leave.");
         }
