@@ -176,6 +176,7 @@ namespace RenraDex.OexOrders
 
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.ValidationType = ValidationType.Schema;
+            settings.ValidationFlags |= XmlSchemaValidationFlags.ReportValidationWarnings;
             settings.ValidationEventHandler += iValidationHandler;
             settings.Schemas = schemaset;
 
