@@ -112,15 +112,14 @@ namespace RenraDex.OexOrders.PositionData.Impl
 				return new string[] { string.Empty };
 
 
-			// The first line break found picks the pattern: after a CR, lines split on CR plus any
-			// following LFs, otherwise on LF plus any following CRs. Example: "a\n\nb" gives "a",
-			// "", "b".
+			// Lines split on CR plus any following LFs, or on LF plus any following CRs, so mixed
+			// line ends keep every line. Example: "a\n\nb" gives "a", "", "b".
 			iIdx = p_str.IndexOfAny(new char[] { '\r', '\n' });
 			if (-1 == iIdx)
 				sLines = new string[] { p_str };
 			else
 			{
-				rgx = new Regex(('\r' == p_str[iIdx]) ? @"^([^\r\n]*)(\r[\n]*([^\r\n]*))*" : @"^([^\n\r]*)(\n[\r]*([^\r\n]*))*");
+				rgx = new Regex(@"^([^\r\n]*)((?:\r[\n]*|\n[\r]*)([^\r\n]*))*");
 				mat = rgx.Match(p_str);
 				if (true == mat.Success)
 				{
