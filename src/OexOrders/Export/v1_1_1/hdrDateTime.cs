@@ -60,7 +60,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 			XmlElement header_datetime, dt_element;
 			string typestr, datestr, timestr, tzonestr, tformatstr;
 			// code
-			iTheNamelessFunction(p_dt, p_fmt, out datestr, out timestr, out tzonestr, out tformatstr);
+			iPrepareDateAndTimeStringComponents(p_dt, p_fmt, out datestr, out timestr, out tzonestr, out tformatstr);
 			switch ( p_type ) {
 				case Type.DOC_DocumentCreation:
 					typestr = "DOC";
@@ -96,7 +96,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 
 		// internal methods
 
-		private void iTheNamelessFunction(DateTime p_dt, Format p_fmt, out string p_date, out string p_time, out string p_tzone, out string p_format) {
+		private void iPrepareDateAndTimeStringComponents(DateTime p_dt, Format p_fmt, out string p_date, out string p_time, out string p_tzone, out string p_format) {
 			p_tzone = iRetrieveTimeZoneString(p_dt);
 			if ( p_fmt == Format.DayAndTime ) {
 				p_date = p_dt.ToString(c_FORMAT_STR_DATE);
@@ -125,10 +125,10 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 
 		private string iConvertToISOWeekNumber(DateTime p_dt) {
 			int w_week, w_year;
-			Helper.GetIsoWeek(p_dt, out w_year, out w_week);
-			// Week is padded to four digits and the year to at least two, week before year, so
-			// week 7 of 2024 gives "00072024".
-			return w_week.ToString(@"0000") + w_year.ToString(@"00");
+			Helper.GetIsoWeek(p_dt, out w_week, out w_year);
+			// Year is padded to four digits and the week to two, year before week, so week 7 of
+			// 2024 gives "202407".
+			return w_year.ToString(@"0000") + w_week.ToString(@"00");
 		}
 	}
 }

@@ -148,12 +148,11 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
         private string iConvertToISOWeekNumber(DateTime p_dt)
         {
             int weeknum, year;
-            Helper.GetIsoWeek(p_dt, out year, out weeknum);
+            Helper.GetIsoWeek(p_dt, out weeknum, out year);
 
-            // The week is written as four digits and then the year. "00" does not shorten the year
-            // to two digits, so a four-digit year stays four digits. Example: week 7 of 2024 gives
-            // "00072024".
-            string weekstr = weeknum.ToString("0000") + year.ToString("00");
+            // The year is written as four digits and then the week as two. Example: week 7 of 2024
+            // gives "202407".
+            string weekstr = year.ToString("0000") + weeknum.ToString("00");
 
             return weekstr;
         }
