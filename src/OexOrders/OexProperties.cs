@@ -332,17 +332,17 @@ namespace RenraDex.OexOrders
                     // them set, the entry counts as relative to the sales total. With bit 2 set,
                     // it counts as relative to the gross value. Any other combination ends the
                     // current subtotal.
-                    const int Plus = (1 << 2 | 1 << 3 | 1 << 4 | 1 << 6 | 1 << 7);
-                    const int ZeroCharge = (1 << 2);
+                    const int discountflagsmask = (int)CalcItemFlags.cifBaseMask;
+                    const int articletotalflag = (int)CalcItemFlags.cifBaseArticleTotal;
                     int flags = ecom_calc.GetDiscountFlags(batype, i);
-                    flags &= Plus;
+                    flags &= discountflagsmask;
                     if (flags == 0)
                     {
                         reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
                         firstdsubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
-                    if ((flags & ZeroCharge) != 0)
+                    if ((flags & articletotalflag) != 0)
                     {
                         reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
                         firstdsubtotal.GrossRelativeDiscountList_.Add(reldiscount);
@@ -410,17 +410,17 @@ namespace RenraDex.OexOrders
 
                 for (; i < sum; ++i)
                 {
-                    const int Plus = (1 << 2 | 1 << 3 | 1 << 4 | 1 << 6 | 1 << 7);
-                    const int ZeroCharge = (1 << 2);
+                    const int discountflagsmask = (int)CalcItemFlags.cifBaseMask;
+                    const int articletotalflag = (int)CalcItemFlags.cifBaseArticleTotal;
                     int flags = ecom_calc.GetDiscountFlags(batype, i);
-                    flags &= Plus;
+                    flags &= discountflagsmask;
                     if (flags == 0)
                     {
                         reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
                         firstdsubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
-                    if ((flags & ZeroCharge) != 0)
+                    if ((flags & articletotalflag) != 0)
                     {
                         reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
                         firstdsubtotal.GrossRelativeDiscountList_.Add(reldiscount);
@@ -454,12 +454,12 @@ namespace RenraDex.OexOrders
             int flags;
             // The same five-bit mask as the grouping loops. A discount counts as incremental
             // exactly when bit 4 is set within it.
-            const int Plus = (1 << 2 | 1 << 3 | 1 << 4 | 1 << 6 | 1 << 7);
-            const int Cum = (1 << 4);
+            const int discountflagsmask = (int)CalcItemFlags.cifBaseMask;
+            const int incrementalflag = (int)CalcItemFlags.cifBaseIncremental;
 
             flags = p_ecom_calc.GetDiscountFlags(p_dct, p_idx);
-            flags &= Plus;
-            return ((flags & Cum) != 0);
+            flags &= discountflagsmask;
+            return ((flags & incrementalflag) != 0);
         }
 
         private CalcEntry iWorkaround_GetGrossPurchasePrice(Basket2 p_bsk, BasketView p_exportview, string[] p_viewids)

@@ -407,8 +407,8 @@ namespace RenraDex.OexOrders
         {
             // The flag mask and the gross-relative flag must match the values in
             // iIsDiscountIncremental, because both decide how a discount index is grouped.
-            const int discountflagsmask = 220;
-            const int grossrelativeflag = 8;
+            const int discountflagsmask = (int)BasketTypes.CalcItemFlags.cifBaseMask;
+            const int grossrelativeflag = (int)BasketTypes.CalcItemFlags.cifBaseGrossPurchasePrice;
 
             ArticleCalculation2 cal = (ArticleCalculation2)p_avi.GetCalculation(true);
             Calculation cb = (Calculation)cal;
@@ -588,8 +588,8 @@ namespace RenraDex.OexOrders
         /// </summary>
         private bool iIsDiscountIncremental(Calculation p_ecom_calc, DiscountType p_dct, int p_idx)
         {
-            const int discountflagsmask = 220;
-            const int incrementalflag = 16;
+            const int discountflagsmask = (int)BasketTypes.CalcItemFlags.cifBaseMask;
+            const int incrementalflag = (int)BasketTypes.CalcItemFlags.cifBaseIncremental;
             int flags;
 
             flags = p_ecom_calc.GetDiscountFlags(p_dct, p_idx);
