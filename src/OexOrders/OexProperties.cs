@@ -271,7 +271,7 @@ namespace RenraDex.OexOrders
             p_hdrpricing.HeaderDiscountSubTotalList_.Clear();
 
             // process totals
-            tmpDiscountSubTotal_ firstdsubtotal = null;
+            tmpDiscountSubTotal_ cursubtotal = null;
             tmpRelDiscount_ reldiscount;
 
             // workaround...
@@ -296,37 +296,37 @@ namespace RenraDex.OexOrders
             // Additional charges come first. They are grouped into subtotals: each subtotal is a
             // run of cumulative entries followed by a run of non-cumulative entries, and it closes
             // at the next cumulative entry or at an unrecognised flag combination.
-            int sum = ecom_calc.GetNumDiscounts(batype);
+            int numdiscounts = ecom_calc.GetNumDiscounts(batype);
             // False means additional charge values keep their sign. The markup pass below sets
             // this to true, so markups are negated.
-            bool wappl = false;
+            bool negate = false;
             int i = 0;
-            while (i < sum)
+            while (i < numdiscounts)
             {
                 int iold = i;
 
                 // create new sub total container object
-                firstdsubtotal = p_hdrpricing.CreateNewDiscountSubTotal();
-                firstdsubtotal.IncrementalDiscountList_.Clear();
-                firstdsubtotal.GrossRelativeDiscountList_.Clear();
-                firstdsubtotal.SalesTotalRelativeDiscountList_.Clear();
+                cursubtotal = p_hdrpricing.CreateNewDiscountSubTotal();
+                cursubtotal.IncrementalDiscountList_.Clear();
+                cursubtotal.GrossRelativeDiscountList_.Clear();
+                cursubtotal.SalesTotalRelativeDiscountList_.Clear();
 
                 // The subtotal is added before it is filled. If an exception is thrown later, the
                 // list still holds this partly filled entry.
-                p_hdrpricing.HeaderDiscountSubTotalList_.Add(firstdsubtotal);
+                p_hdrpricing.HeaderDiscountSubTotalList_.Add(cursubtotal);
 
-                for (; i < sum; ++i)
+                for (; i < numdiscounts; ++i)
                 {
                     if (!iIsDiscountIncremental(ecom_calc, batype, i))
                     {
                         break;
                     }
 
-                    reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                    firstdsubtotal.IncrementalDiscountList_.Add(reldiscount);
+                    reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                    cursubtotal.IncrementalDiscountList_.Add(reldiscount);
                 }
 
-                for (; i < sum; ++i)
+                for (; i < numdiscounts; ++i)
                 {
                     // Only bits 2, 3, 4, 6 and 7 of the discount flags are looked at. With none of
                     // them set, the entry counts as relative to the sales total. With bit 2 set,
@@ -338,14 +338,14 @@ namespace RenraDex.OexOrders
                     flags &= discountflagsmask;
                     if (flags == 0)
                     {
-                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                        firstdsubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
+                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                        cursubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
                     if ((flags & articletotalflag) != 0)
                     {
-                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                        firstdsubtotal.GrossRelativeDiscountList_.Add(reldiscount);
+                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                        cursubtotal.GrossRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
 
@@ -364,7 +364,7 @@ namespace RenraDex.OexOrders
                 // The subtotal is the net price with every markup removed and only the charges
                 // before index i kept. For example, with 3 charges and i = 2, charges 0 and 1 stay
                 // in.
-                iWorkaround_GetSubTotalPrice(p_bsk, firstdsubtotal.SubTotal_, i, false);
+                iWorkaround_GetSubTotalPrice(p_bsk, cursubtotal.SubTotal_, i, false);
             }
 
 
@@ -372,13 +372,13 @@ namespace RenraDex.OexOrders
 
             // If the charges produced a subtotal, the first markup group may merge into that last
             // charge subtotal, but only when the markup at index 0 is not cumulative.
-            bool prevsubtotal = firstdsubtotal != null;
+            bool prevsubtotal = cursubtotal != null;
             batype = DiscountType.eBviDiscountType_Markup;
-            sum = ecom_calc.GetNumDiscounts(batype);
+            numdiscounts = ecom_calc.GetNumDiscounts(batype);
             // Markup values are multiplied by -1 when they are translated.
-            wappl = true;
+            negate = true;
             i = 0;
-            while (i < sum)
+            while (i < numdiscounts)
             {
                 int iold = i;
 
@@ -389,26 +389,26 @@ namespace RenraDex.OexOrders
                     || iIsDiscountIncremental(ecom_calc, batype, i))
                 {
                     // create new sub total container object
-                    firstdsubtotal = p_hdrpricing.CreateNewDiscountSubTotal();
-                    firstdsubtotal.IncrementalDiscountList_.Clear();
-                    firstdsubtotal.GrossRelativeDiscountList_.Clear();
-                    firstdsubtotal.SalesTotalRelativeDiscountList_.Clear();
+                    cursubtotal = p_hdrpricing.CreateNewDiscountSubTotal();
+                    cursubtotal.IncrementalDiscountList_.Clear();
+                    cursubtotal.GrossRelativeDiscountList_.Clear();
+                    cursubtotal.SalesTotalRelativeDiscountList_.Clear();
 
-                    p_hdrpricing.HeaderDiscountSubTotalList_.Add(firstdsubtotal);
+                    p_hdrpricing.HeaderDiscountSubTotalList_.Add(cursubtotal);
                 }
 
-                for (; i < sum; ++i)
+                for (; i < numdiscounts; ++i)
                 {
                     if (!iIsDiscountIncremental(ecom_calc, batype, i))
                     {
                         break;
                     }
 
-                    reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                    firstdsubtotal.IncrementalDiscountList_.Add(reldiscount);
+                    reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                    cursubtotal.IncrementalDiscountList_.Add(reldiscount);
                 }
 
-                for (; i < sum; ++i)
+                for (; i < numdiscounts; ++i)
                 {
                     const int discountflagsmask = (int)CalcItemFlags.cifBaseMask;
                     const int articletotalflag = (int)CalcItemFlags.cifBaseArticleTotal;
@@ -416,14 +416,14 @@ namespace RenraDex.OexOrders
                     flags &= discountflagsmask;
                     if (flags == 0)
                     {
-                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                        firstdsubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
+                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                        cursubtotal.SalesTotalRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
                     if ((flags & articletotalflag) != 0)
                     {
-                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, wappl);
-                        firstdsubtotal.GrossRelativeDiscountList_.Add(reldiscount);
+                        reldiscount = iTranslateToRelativeDiscount(ecom_calc, batype, i, negate);
+                        cursubtotal.GrossRelativeDiscountList_.Add(reldiscount);
                         continue;
                     }
 
@@ -439,7 +439,7 @@ namespace RenraDex.OexOrders
 
                 // For markups, only markups at or beyond i are deleted and all additional charges
                 // stay. The subtotal therefore covers every charge plus markups 0 to i-1.
-                iWorkaround_GetSubTotalPrice(p_bsk, firstdsubtotal.SubTotal_, i, true);
+                iWorkaround_GetSubTotalPrice(p_bsk, cursubtotal.SubTotal_, i, true);
                 prevsubtotal = false;
             }
 
@@ -509,7 +509,7 @@ namespace RenraDex.OexOrders
             return retval;
         }
 
-        private void iWorkaround_GetSubTotalPrice(Basket2 p_basket, tmpPriceEntry_ p_pe, int p_lastidx, bool p_isaddcharge)
+        private void iWorkaround_GetSubTotalPrice(Basket2 p_basket, tmpPriceEntry_ p_pe, int p_lastidx, bool p_ismarkup)
         {
             // Deleting discounts changes this calculation object. The caller relies on getting a
             // fresh copy from GetCalculation(true) on each call, so that earlier deletions do not
@@ -519,7 +519,7 @@ namespace RenraDex.OexOrders
             DiscountType dt;
             int idx;
 
-            if (!p_isaddcharge)
+            if (!p_ismarkup)
             {
                 dt = DiscountType.eBviDiscountType_Markup;
                 idx = ecom_calc.GetNumDiscounts(dt);
