@@ -114,12 +114,12 @@ namespace RenraDex.OexOrders
 
             // Validation runs on the InputValidation stored in the box's Tag, and the error text
             // comes from that same instance's LastValidationMsg.
-            InputValidation p_inpval = p_tbox.Tag as InputValidation;
-            if (null == p_inpval) { return; }
+            InputValidation inpval = p_tbox.Tag as InputValidation;
+            if (null == inpval) { return; }
 
 
 
-            string szTextValue = (null != p_tbox.Text) ? (string)(p_tbox.Text) : string.Empty;
+            string szTextValue = (null != p_tbox.Text) ? p_tbox.Text : string.Empty;
 
             if (p_trim)
             {
@@ -128,11 +128,11 @@ namespace RenraDex.OexOrders
                 p_tbox.Text = szTextValue;
             }
 
-            p_inpval.Validate(szTextValue);
+            inpval.Validate(szTextValue);
 
             if (null != m_errorprov)
             {
-                m_errorprov.SetError(p_tbox, p_inpval.LastValidationMsg);
+                m_errorprov.SetError(p_tbox, inpval.LastValidationMsg);
             }
         }
     }

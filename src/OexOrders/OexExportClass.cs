@@ -531,7 +531,7 @@ namespace RenraDex.OexOrders
             return xmldoc;
         }
 
-        private string iValidateOexDocument(SpecVersionID p_specversid, XmlDocument t_xmldoc)
+        private string iValidateOexDocument(SpecVersionID p_specversid, XmlDocument p_xmldoc)
         {
             m_log.Trace("Enter.");
 
@@ -564,7 +564,7 @@ namespace RenraDex.OexOrders
             }
 
             var validator = new OexOrdersValidation();
-            validator.ValidateXmlDoc(t_xmldoc, xsd_names, false);
+            validator.ValidateXmlDoc(p_xmldoc, xsd_names, false);
 
             // The result is null when the document is valid, so a null return means "no validation
             // errors".

@@ -755,14 +755,14 @@ namespace RenraDex.OexOrders
         }
 
         /// <summary>
-        /// Compares ids without regard to case. A null entry in t_txtids would throw.
+        /// Compares ids without regard to case. A null entry in p_txtids would throw.
         /// </summary>
-        private bool iArrayContainsTextId(string[] t_txtids, string t_id)
+        private bool iArrayContainsTextId(string[] p_txtids, string p_id)
         {
-            string txtid = t_id.ToLowerInvariant();
+            string txtid = p_id.ToLowerInvariant();
             bool contains = false;
 
-            foreach (string id in t_txtids)
+            foreach (string id in p_txtids)
             {
                 if (id.ToLowerInvariant() == txtid)
                 {

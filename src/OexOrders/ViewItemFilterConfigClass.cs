@@ -140,8 +140,8 @@ namespace RenraDex.OexOrders
         private string[] iRemoveInvalidIDs(string[] p_vitemids)
         {
             List<string> complete = new List<string>();
-            int removed1 = 0,
-                removed2 = 0;
+            int removednullorempty = 0,
+                removedduplicates = 0;
 
             if (p_vitemids != null)
             {
@@ -149,35 +149,35 @@ namespace RenraDex.OexOrders
                 {
                     // The comparison ignores case because every ID is upper-cased before it is
                     // checked for duplicates.
-                    string c_id = id == null ? null : id.ToUpperInvariant();
-                    if (!string.IsNullOrEmpty(c_id))
+                    string upperid = id == null ? null : id.ToUpperInvariant();
+                    if (!string.IsNullOrEmpty(upperid))
                     {
-                        if (!complete.Contains(c_id))
+                        if (!complete.Contains(upperid))
                         {
-                            complete.Add(c_id);
+                            complete.Add(upperid);
                         }
                         else
                         {
-                            removed2++;
+                            removedduplicates++;
                         }
                     }
                     else
                     {
-                        removed1++;
+                        removednullorempty++;
                     }
                 }
 
-                if (removed1 > 0)
+                if (removednullorempty > 0)
                 {
                     string msg = "ViewItemFilter: Removed {0}/{1} item ids which have been null or empty.";
-                    msg = string.Format(msg, removed1.ToString(), p_vitemids.Length.ToString());
+                    msg = string.Format(msg, removednullorempty.ToString(), p_vitemids.Length.ToString());
                     m_log.Warn(msg);
                 }
 
-                if (removed2 > 0)
+                if (removedduplicates > 0)
                 {
                     string msg = "ViewItemFilter: Removed {0}/{1} item ids which have been duplicates.";
-                    msg = string.Format(msg, removed2.ToString(), p_vitemids.Length.ToString());
+                    msg = string.Format(msg, removedduplicates.ToString(), p_vitemids.Length.ToString());
                     m_log.Warn(msg);
                 }
             }

@@ -130,7 +130,7 @@ namespace RenraDex.OexOrders.Config
         /// <summary>
         /// Path for main OEX plugin registry key (without "HKEY_CURRENT_USER\" and without any sub keys of its own).
         /// </summary>
-        private readonly string c_RegistryPath;
+        private readonly string m_RegistryPath;
 
         /// <summary>
         /// Constant denoting the 'root' of the registry node HKEY_LOCAL_MACHINE.
@@ -354,7 +354,7 @@ namespace RenraDex.OexOrders.Config
             }
             // The path is relative to HKEY_CURRENT_USER. An empty vendor or app key is accepted
             // and simply produces an empty path segment.
-            this.c_RegistryPath = @"Software\" + p_vendorkey + @"\" + p_appkey + @"\Plugins\OEXPlugin\Orders";
+            this.m_RegistryPath = @"Software\" + p_vendorkey + @"\" + p_appkey + @"\Plugins\OEXPlugin\Orders";
 
             #region default values
             // These defaults must match the c_DEFAULT_ constants, because ReadFromRegistry falls
@@ -527,7 +527,7 @@ namespace RenraDex.OexOrders.Config
         private bool iReadSinglePluginKey<T>(string p_valname, T p_default, ref T p_target)
         {
             bool success = true;
-            object objTemp = this.iReadRegKey(c_RegistryPath, p_valname);
+            object objTemp = this.iReadRegKey(m_RegistryPath, p_valname);
             if (objTemp != null)
             {
                 // The bool check uses the runtime value of p_default, which is why bool defaults
@@ -652,7 +652,7 @@ namespace RenraDex.OexOrders.Config
             {
                 // Registry.SetValue creates the whole key path if it is missing, so the first
                 // write on a fresh profile needs no separate key creation.
-                Registry.SetValue(c_HKCU + @"\" + this.c_RegistryPath, p_keyname, p_value, p_type);
+                Registry.SetValue(c_HKCU + @"\" + this.m_RegistryPath, p_keyname, p_value, p_type);
             }
             catch (System.Security.SecurityException) { success = false; }
             catch (System.UnauthorizedAccessException) { success = false; }
