@@ -68,7 +68,7 @@ namespace RenraDex.OexOrders
                 // => Check whether current view is an OEX compatible view
                 if (!iIsProperViewConfiguration((BasketViewConfig2)candView))
                 {
-                    candView = (m_bskmodule.Basket).GetView("5726009a-756d-11d6-9c21-00e029099a4b");
+                    candView = (m_bskmodule.Basket).GetView(CONSTANTS.VIEWID_STANDARDVIEW);
                 }
 
                 // Switch only when the ids differ, so an already suitable current view is left
