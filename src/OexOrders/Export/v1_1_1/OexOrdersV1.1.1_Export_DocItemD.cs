@@ -70,7 +70,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
 
-         XmlElement[]   docitemtag;
+         XmlElement[]   texttags;
          XmlElement     tempelem;
          XmlElement     itemtag;
          string         tempstr;
@@ -177,11 +177,11 @@ namespace RenraDex.OexOrders.Export.v1_1_1
          itmText itemtxt = new itmText(m_xmldoc, m_oexprops, m_position);
          // An itmText built for a non-article position always has the user-defined state, so long
          // and modification texts are always included.
-         docitemtag = itemtxt.GetXmlRepresentation();
+         texttags = itemtxt.GetXmlRepresentation();
 
-         for(int i=0; i<docitemtag.Length; i++)
+         for(int i=0; i<texttags.Length; i++)
             {
-            itemtag.AppendChild(docitemtag[i]);
+            itemtag.AppendChild(texttags[i]);
             }
 
 

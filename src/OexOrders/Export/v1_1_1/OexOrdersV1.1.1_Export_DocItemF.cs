@@ -69,7 +69,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
 
-         XmlElement[]      docitemtag;
+         XmlElement[]      texttags;
          XmlElement        tempelem;
          XmlElement        itemtag;
          string            tempstr;
@@ -175,11 +175,11 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
          /* Create its data text(s): */
          itmText itemtxt = new itmText(m_xmldoc, m_oexprops, m_position);
-         docitemtag = itemtxt.GetXmlRepresentation();
+         texttags = itemtxt.GetXmlRepresentation();
 
-         for(int i=0; i<docitemtag.Length; i++)
+         for(int i=0; i<texttags.Length; i++)
             {
-            itemtag.AppendChild(docitemtag[i]);
+            itemtag.AppendChild(texttags[i]);
             }
 
 

@@ -74,7 +74,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
 
-         XmlElement[]   docitemtag;
+         XmlElement[]   texttags;
          XmlElement     tempelem;
          XmlElement     itemtag;
          string         tempstr;
@@ -184,11 +184,11 @@ namespace RenraDex.OexOrders.Export.v1_1_1
          itmText itemtxt = new itmText(m_xmldoc, m_oexprops, m_position);
          // The text elements are appended after the organisational data, following the element
          // order written by this method.
-         docitemtag = itemtxt.GetXmlRepresentation();
+         texttags = itemtxt.GetXmlRepresentation();
 
-         for(int i=0; i<docitemtag.Length; i++)
+         for(int i=0; i<texttags.Length; i++)
             {
-            itemtag.AppendChild(docitemtag[i]);
+            itemtag.AppendChild(texttags[i]);
             }
 
 

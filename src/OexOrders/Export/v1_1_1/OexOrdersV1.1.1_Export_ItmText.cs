@@ -249,12 +249,12 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
          // cnt is at most the original line count, so the loop below never indexes past the end
          // unless the array was empty.
-         XmlElement lines = iCreateItemTextElement(type, p_lines, cnt);
+         XmlElement texttag = iCreateItemTextElement(type, p_lines, cnt);
 
 
 
          m_log.Trace("Leave.");
-         return lines;
+         return texttag;
          }
 
 

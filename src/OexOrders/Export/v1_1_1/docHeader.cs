@@ -75,11 +75,11 @@ namespace RenraDex.OexOrders.Export.v1_1_1
         tmpAddresses      xaddresses;
         tmpDateEntry      xdate;
         String            name, value, desc, log;
-        Int32             val;
+        Int32             maxlen;
 
 
         // vOrderNumber
-        val = 35;
+        maxlen = 35;
         name  = "vOrderNumber";
         value = m_oexprops.ExtProjData.General.Dealer.OrderNumber;
         if (String.IsNullOrEmpty(value))
@@ -92,13 +92,13 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             log = Helper.EncapsulateClassName(c_CLASSNAME) + " " + log;
             m_context.OexDocLog.WarnMsg(log);
           }
-        else if (value.Length > val)
+        else if (value.Length > maxlen)
           {
             // Values longer than 35 characters keep only the first 35 and a clipping warning is
             // logged. For example, 40 characters become 35.
-            value = value.Substring(0, val);
+            value = value.Substring(0, maxlen);
             log = RenraDex.Properties.Resources.Generic_WarnMsgElementClipped;
-            log = String.Format(log, name, val);
+            log = String.Format(log, name, maxlen);
             log = Helper.EncapsulateClassName(c_CLASSNAME) + " " + log;
             m_context.OexDocLog.WarnMsg(log);
           }
@@ -122,18 +122,18 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
         // vClientILN
-        val = 13;
+        maxlen = 13;
         name  = "vClientILN";
         value = m_oexprops.ExtProjData.General.Dealer.ILN;
         // The ILN elements are optional. They are omitted entirely when empty, so no warning is
         // logged for them.
         if (!String.IsNullOrEmpty(value))
           {
-            if (value.Length > val)
+            if (value.Length > maxlen)
               {
-                value = value.Substring(0, val);
+                value = value.Substring(0, maxlen);
                 log = RenraDex.Properties.Resources.Generic_WarnMsgElementClipped;
-                log = String.Format(log, name, val);
+                log = String.Format(log, name, maxlen);
                 log = Helper.EncapsulateClassName(c_CLASSNAME) + " " + log;
                 m_context.OexDocLog.WarnMsg(log);
               }
@@ -158,16 +158,16 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
 
         // vVendorILN
-        val = 13;
+        maxlen = 13;
         name  = "vVendorILN";
         value = m_context.VendorData.ILN;
         if (!String.IsNullOrEmpty(value))
           {
-            if (value.Length > val)
+            if (value.Length > maxlen)
               {
-                value = value.Substring(0, val);
+                value = value.Substring(0, maxlen);
                 log = RenraDex.Properties.Resources.Generic_WarnMsgElementClipped;
-                log = String.Format(log, name, val);
+                log = String.Format(log, name, maxlen);
                 log = Helper.EncapsulateClassName(c_CLASSNAME) + " " + log;
                 m_context.OexDocLog.WarnMsg(log);
               }

@@ -89,7 +89,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             // sales, discount and net total conditions. The two sales numbers stay -1 unless that
             // price is exported. Example: exporting all four prices gives conditions 1 to 4, with
             // sales gross at 3 and sales net at 4.
-            int condnopurnet    = 1;
+            int condno    = 1;
             int condnosalgross  = -1;
             int condnosalnet    = -1;
 
@@ -99,13 +99,13 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             if (p_cfg.ExportPurchaseGrossPrice == true)
             {
                 tmpPriceComponent priceobj    = m_pricing.PurchaseGrossPrice;
-                xml = iCreatePricingElementAbs(condnopurnet++, true, "TGRO", priceobj);
+                xml = iCreatePricingElementAbs(condno++, true, "TGRO", priceobj);
                 xmllist.Add(xml);
             }
             if (p_cfg.ExportPurchaseNetPrice == true)
             {
                 tmpPriceComponent priceobj    = m_pricing.PurchaseNetPrice;
-                xml = iCreatePricingElementAbs(condnopurnet++, true, "TNET", priceobj);
+                xml = iCreatePricingElementAbs(condno++, true, "TNET", priceobj);
                 xmllist.Add(xml);
             }
 
@@ -113,20 +113,20 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             // aCondRef.
             if (p_cfg.ExportSalesGrossPrice == true)
             {
-                condnosalgross = condnopurnet;
+                condnosalgross = condno;
 
                 tmpPriceComponent priceobj    = m_pricing.SalesGrossPrice;
-                xml = iCreatePricingElementAbs(condnopurnet++, false, "TGRO", priceobj);
+                xml = iCreatePricingElementAbs(condno++, false, "TGRO", priceobj);
                 xmllist.Add(xml);
             }
             // The sales net number is captured the same way. Incremental and gross relative
             // discounts refer to it.
             if (p_cfg.ExportSalesNetPrice == true)
             {
-                condnosalnet = condnopurnet;
+                condnosalnet = condno;
 
                 tmpPriceComponent priceobj    = m_pricing.SalesNetPrice;
-                xml = iCreatePricingElementAbs(condnopurnet++, false, "TNET", priceobj);
+                xml = iCreatePricingElementAbs(condno++, false, "TNET", priceobj);
                 xmllist.Add(xml);
             }
 
@@ -139,7 +139,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
                 {
                     // The counter is passed by ref so the header net total that follows takes the
                     // next free number after the discounts.
-                    XmlElement[] dcntxmllist = iExportHeaderDiscounts(ref condnopurnet, condnosalgross, condnosalnet);
+                    XmlElement[] dcntxmllist = iExportHeaderDiscounts(ref condno, condnosalgross, condnosalnet);
                     xmllist.AddRange(dcntxmllist);
                 }
                 else
@@ -155,7 +155,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             {
                 // No reference required.
                 tmpPriceComponent priceobj    = m_pricing.HeaderTotalNetPrice;
-                xml = iCreatePricingElementAbs(condnopurnet++, false, "TNEH", priceobj);
+                xml = iCreatePricingElementAbs(condno++, false, "TNEH", priceobj);
                 xmllist.Add(xml);
             }
 

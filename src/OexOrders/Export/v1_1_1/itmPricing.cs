@@ -74,7 +74,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 			tmpPriceEntry price_entry;
 			tmpVAT vat_info;
 			bool do_export_single, do_export_total;
-			int gross_purch_refno, gross_sales_refno;
+			int gross_single_refno, gross_total_refno;
 			int ref_no;
 			// code
 			pricing_element_list = new List<XmlElement>();
@@ -90,23 +90,23 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 				price_entry = m_pricing.Purchase.GrossPrice;
 				// Both reference numbers are reset to 0, so a discount written with neither flag
 				// set refers to condition 0.
-				gross_purch_refno = 0;
-				gross_sales_refno = 0;
+				gross_single_refno = 0;
+				gross_total_refno = 0;
 				if ( do_export_single ) {
-					gross_purch_refno = condno;
+					gross_single_refno = condno;
 					price_component = price_entry.Single;
 					pricing_element = iCreatePricingElementAbs(condno++, true, "SGRO", price_component);
 					pricing_element_list.Add(pricing_element);
 				}
 				if ( do_export_total ) {
-					gross_sales_refno = condno;
+					gross_total_refno = condno;
 					price_component = price_entry.Total;
 					pricing_element = iCreatePricingElementAbs(condno++, true, "TGRO", price_component);
 					pricing_element_list.Add(pricing_element);
 				}
 				if ( p_cfg.ExportPurchaseDiscounts ) {
 					// Prepare reference number of gross purchase price.
-					ref_no = do_export_total ? gross_sales_refno : gross_purch_refno;
+					ref_no = do_export_total ? gross_total_refno : gross_single_refno;
 					// Passed by ref so the discount numbers follow on from the gross prices and
 					// the net prices continue after the last discount.
 					pricing_element_set = iExportPurchaseDiscounts(ref condno, ref_no, do_export_total);
@@ -128,23 +128,23 @@ namespace RenraDex.OexOrders.Export.v1_1_1 {
 			}
 			if ( p_cfg.ExportSalesGrossPrice ) {
 				price_entry = m_pricing.Sales.GrossPrice;
-				gross_purch_refno = 0;
-				gross_sales_refno = 0;
+				gross_single_refno = 0;
+				gross_total_refno = 0;
 				if ( do_export_single ) {
-					gross_purch_refno = condno;
+					gross_single_refno = condno;
 					price_component = price_entry.Single;
 					pricing_element = iCreatePricingElementAbs(condno++, false, "SGRO", price_component);
 					pricing_element_list.Add(pricing_element);
 				}
 				if ( do_export_total ) {
-					gross_sales_refno = condno;
+					gross_total_refno = condno;
 					price_component = price_entry.Total;
 					pricing_element = iCreatePricingElementAbs(condno++, false, "TGRO", price_component);
 					pricing_element_list.Add(pricing_element);
 				}
 				if ( p_cfg.ExportSalesDiscounts ) {
 					// Prepare reference number of gross sales price.
-					ref_no = do_export_total ? gross_sales_refno : gross_purch_refno;
+					ref_no = do_export_total ? gross_total_refno : gross_single_refno;
 					pricing_element_set = iExportSalesDiscounts(ref condno, ref_no, do_export_total);
 					pricing_element_list.AddRange(pricing_element_set);
 				}

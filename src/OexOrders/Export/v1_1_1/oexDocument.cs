@@ -70,12 +70,12 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
             const string doctag     = c_classname;
             // Always one document, numbered 1, to match the aDocumentCount of 1 in oexFile.
-            XmlElement xmldoc       = Helper.CreateNewXmlElement(m_xmldoc, doctag, null);
-            xmldoc.SetAttribute("aDocNo", "1");
+            XmlElement docelem       = Helper.CreateNewXmlElement(m_xmldoc, doctag, null);
+            docelem.SetAttribute("aDocNo", "1");
 
             docHeader cls_docHdr = new docHeader(m_xmldoc, m_oexprops);
             xmlelemnt = cls_docHdr.GetXmlRepresentation();
-            xmldoc.AppendChild(xmlelemnt);
+            docelem.AppendChild(xmlelemnt);
 
             tmpPosition[]       postable    = m_oexprops.ExportContext.PositionTable;
             tmpPositionList     postree     = m_oexprops.ExportContext.PositionTree;
@@ -85,11 +85,11 @@ namespace RenraDex.OexOrders.Export.v1_1_1
             // neither throws.
             if ((null != postable) && (null == postree))
             {
-                position_count = this.iPositionTableToXML(xmldoc, postable);
+                position_count = this.iPositionTableToXML(docelem, postable);
             }
             else if ((null == postable) && (null != postree))
             {
-                position_count = this.iPositionTreeToXML(xmldoc, postree);
+                position_count = this.iPositionTreeToXML(docelem, postree);
             }
             else
             {
@@ -98,10 +98,10 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
             // The item count is set after all positions are written, since the tree count is only
             // known after recursion.
-            xmldoc.SetAttribute("aItemCount", position_count.ToString());
+            docelem.SetAttribute("aItemCount", position_count.ToString());
 
             m_log.Trace("Leave.");
-            return xmldoc;
+            return docelem;
         }
         #endregion
 
