@@ -104,7 +104,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
             // The counter is shared by purchase and sales conditions, so sales numbers continue
             // after purchase ones. With single and total on, purchase gross plus net take 1 to 4
             // and the sales gross starts at 5.
-            int lasno = 1;                      // Last of both
+            int condno = 1;                      // next condition number
 
             List<XmlElement> elements = new List<XmlElement>();
 
@@ -130,21 +130,21 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 // SINGLE BASE
                 if (expsngs)
                 {
-                    sngno = lasno;
+                    sngno = condno;
                     pricecomp = price.Single;
-                    // Condition numbers are handed out in emission order from lasno, starting at
+                    // Condition numbers are handed out in emission order from condno, starting at
                     // 1. Each added element takes the next number, so the order of these blocks
                     // fixes every number the discounts later refer to.
-                    newel = this.xCreatePricingElementAbs(lasno++, true /* EK */, "SGRO", pricecomp);
+                    newel = this.xCreatePricingElementAbs(condno++, true /* EK */, "SGRO", pricecomp);
                     elements.Add(newel);
                 }
 
                 // TOTAL BASE
                 if (exptots)
                 {
-                    totno = lasno;
+                    totno = condno;
                     pricecomp = price.Total;
-                    newel = this.xCreatePricingElementAbs(lasno++, true /* EK */, "TGRO", pricecomp);
+                    newel = this.xCreatePricingElementAbs(condno++, true /* EK */, "TGRO", pricecomp);
                     elements.Add(newel);
                 }
 
@@ -155,7 +155,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                     // otherwise from the single one. If neither is exported the reference stays 0,
                     // which names no condition.
                     int refno = exptots ? totno : sngno;
-                    buf = this.iExportPurchaseDiscounts(ref lasno, refno, exptots);
+                    buf = this.iExportPurchaseDiscounts(ref condno, refno, exptots);
                     elements.AddRange(buf);
                 }
             } // if ...
@@ -169,7 +169,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 if (expsngs)
                 {
                     pricecomp = price.Single;
-                    newel = this.xCreatePricingElementAbs(lasno++, true /* EK */, "SNET", pricecomp);
+                    newel = this.xCreatePricingElementAbs(condno++, true /* EK */, "SNET", pricecomp);
                     elements.Add(newel);
                 }
 
@@ -177,7 +177,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 if (exptots)
                 {
                     pricecomp = price.Total;
-                    newel = this.xCreatePricingElementAbs(lasno++, true /* EK */, "TNET", pricecomp);
+                    newel = this.xCreatePricingElementAbs(condno++, true /* EK */, "TNET", pricecomp);
                     elements.Add(newel);
                 }
             } // if ...
@@ -194,18 +194,18 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 // SINGLE BASE
                 if (expsngs)
                 {
-                    sngno = lasno;
+                    sngno = condno;
                     pricecomp = price.Single;
-                    newel = xCreatePricingElementAbs(lasno++, false /* VK */, "SGRO", pricecomp);
+                    newel = xCreatePricingElementAbs(condno++, false /* VK */, "SGRO", pricecomp);
                     elements.Add(newel);
                 }
 
                 // TOTAL BASE
                 if (exptots)
                 {
-                    totno = lasno;
+                    totno = condno;
                     pricecomp = price.Total;
-                    newel = xCreatePricingElementAbs(lasno++, false /* VK */, "TGRO", pricecomp);
+                    newel = xCreatePricingElementAbs(condno++, false /* VK */, "TGRO", pricecomp);
                     elements.Add(newel);
                 }
 
@@ -213,7 +213,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 if (p_cfg.ExportSalesDiscounts)
                 {
                     int refno = exptots ? totno : sngno;
-                    buf = this.iExportSalesDiscounts(ref lasno, refno, exptots);
+                    buf = this.iExportSalesDiscounts(ref condno, refno, exptots);
                     elements.AddRange(buf);
                 }
             } // if ...
@@ -227,13 +227,13 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                 if (expsngs)
                 {
                     pricecomp = price.Single;
-                    newel = xCreatePricingElementAbs(lasno++, false /* VK */, "SNET", pricecomp);
+                    newel = xCreatePricingElementAbs(condno++, false /* VK */, "SNET", pricecomp);
                     elements.Add(newel);
                 }
                 if (exptots)
                 {
                     pricecomp = price.Total;
-                    newel = xCreatePricingElementAbs(lasno++, false /* VK */, "TNET", pricecomp);
+                    newel = xCreatePricingElementAbs(condno++, false /* VK */, "TNET", pricecomp);
                     elements.Add(newel);
                 }
 
@@ -244,7 +244,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0
                     // VAT is written only inside the sales net branch, so it is never exported
                     // without the sales net price being requested. It takes the next condition
                     // number after the sales net prices.
-                    newel = xCreatePricingElementTax(lasno++, false /* VK */, "TTAX", 1, tax, exptots);
+                    newel = xCreatePricingElementTax(condno++, false /* VK */, "TTAX", 1, tax, exptots);
                     elements.Add(newel);
                 } // if (p_cfg.ExportVAT)
 
@@ -486,13 +486,13 @@ namespace RenraDex.OexOrders.Export.v2_1_0
 
             // Numbering starts at 1 for each item, as in itmPricingA. Only the total net sales
             // price is written, and nothing at all when ExportSalesNetPrice is off.
-            int lasno = 1;                      // Last of both
+            int condno = 1;                      // next condition number
 
             // Now, the final net price only
             if (p_cfg.ExportSalesNetPrice)
             {
                 // total net price
-                newel = this.xCreatePricingElementAbs(lasno++, false /* VK */, "TNET",
+                newel = this.xCreatePricingElementAbs(condno++, false /* VK */, "TNET",
                                                                   m_tnetprice);
                 elements.Add(newel);
             }
@@ -1244,26 +1244,26 @@ namespace RenraDex.OexOrders.Export.v2_1_0
             }
 
             // Divisional number (maxlen 35)
-            itmOrgData itmOrgData = new itmOrgData(m_xmldoc);
+            itmOrgData orgdata = new itmOrgData(m_xmldoc);
             bufstr = (m_article.IsAlternative) ? "Alternative" : "Article";
-            el = itmOrgData.GetXmlRepresentation(itmOrgData.Type.DIV, bufstr);
+            el = orgdata.GetXmlRepresentation(itmOrgData.Type.DIV, bufstr);
             result.AppendChild(el);
 
             // Item number as set by the client (maxlen 25) translated to position number,
             // in our case a 6 digits value.
             bufstr = this.m_position.PositionNumber;
-            el = itmOrgData.GetXmlRepresentation(itmOrgData.Type.POS, bufstr);
+            el = orgdata.GetXmlRepresentation(itmOrgData.Type.POS, bufstr);
             result.AppendChild(el);
 
             // Item number as set by the vendor (maxlen 35).
             bufstr = this.m_article.ArticleNumber.FinalArticleNumber;
-            el = itmOrgData.GetXmlRepresentation(itmOrgData.Type.ITM, bufstr);
+            el = orgdata.GetXmlRepresentation(itmOrgData.Type.ITM, bufstr);
             result.AppendChild(el);
 
             // Configuration (maxlen 35). For alternative articles this should be a
             // variant code string.
             bufstr = this.m_article.ArticleNumber.VariantCode;
-            el = itmOrgData.GetXmlRepresentation(itmOrgData.Type.CNF, bufstr);
+            el = orgdata.GetXmlRepresentation(itmOrgData.Type.CNF, bufstr);
             result.AppendChild(el);
 
             // Individual text.
@@ -1299,11 +1299,11 @@ namespace RenraDex.OexOrders.Export.v2_1_0
             }
 
             // Ok, now we can get the pricing representation.
-            itmPricingA itmPricingA;
+            itmPricingA pricing;
 
-            itmPricingA = new itmPricingA(m_xmldoc, m_article, m_oexprops);
+            pricing = new itmPricingA(m_xmldoc, m_article, m_oexprops);
 
-            articlesecs = itmPricingA.GetXmlRepresentation(aPricingConfig);
+            articlesecs = pricing.GetXmlRepresentation(aPricingConfig);
             foreach (XmlElement curr in articlesecs)
             {
                 result.AppendChild(curr);

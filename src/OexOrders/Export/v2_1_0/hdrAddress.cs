@@ -82,10 +82,10 @@ namespace RenraDex.OexOrders.Export.v2_1_0
             XmlElement xchild = Helper.CreateNewXmlElement(m_xmldoc, "vAddressType", mnemonic);
             xitem.AppendChild(xchild);
 
-            String canConstruct = p_address.AddressNumber;
-            if (!String.IsNullOrEmpty(canConstruct))
+            String val = p_address.AddressNumber;
+            if (!String.IsNullOrEmpty(val))
                 {
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vAddressNumber", canConstruct);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vAddressNumber", val);
                 xitem.AppendChild(xchild);
                 }
 
@@ -94,113 +94,113 @@ namespace RenraDex.OexOrders.Export.v2_1_0
             int maxlen = 35;
             // element: various "name" descriptors
             // NOTE: 35-chars-string per element.
-            canConstruct = p_address.Name1;
-            if (!String.IsNullOrEmpty(canConstruct))
-                if (canConstruct.Length > maxlen)
-                    canConstruct = canConstruct.Substring(0, maxlen);
-            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName1", canConstruct);
+            val = p_address.Name1;
+            if (!String.IsNullOrEmpty(val))
+                if (val.Length > maxlen)
+                    val = val.Substring(0, maxlen);
+            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName1", val);
             xitem.AppendChild(xchild);
-            canConstruct = p_address.Name2;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.Name2;
+            if (!String.IsNullOrEmpty(val))
                 {
-                if (canConstruct.Length > maxlen)
-                    canConstruct = canConstruct.Substring(0, maxlen);
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName2", canConstruct);
+                if (val.Length > maxlen)
+                    val = val.Substring(0, maxlen);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName2", val);
                 xitem.AppendChild(xchild);
                 }
-            canConstruct = p_address.Name3;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.Name3;
+            if (!String.IsNullOrEmpty(val))
                 {
-                if (canConstruct.Length > maxlen)
-                    canConstruct = canConstruct.Substring(0, maxlen);
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName3", canConstruct);
+                if (val.Length > maxlen)
+                    val = val.Substring(0, maxlen);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName3", val);
                 xitem.AppendChild(xchild);
                 }
-            canConstruct = p_address.Name4;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.Name4;
+            if (!String.IsNullOrEmpty(val))
                 {
-                if (canConstruct.Length > maxlen)
-                    canConstruct = canConstruct.Substring(0, maxlen);
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName4", canConstruct);
+                if (val.Length > maxlen)
+                    val = val.Substring(0, maxlen);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vName4", val);
                 xitem.AppendChild(xchild);
                 }
 
             maxlen = 35;
             // element: street
             // NOTE: 35-chars-string.
-            canConstruct = p_address.Street;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.Street;
+            if (!String.IsNullOrEmpty(val))
                 {
-                if (canConstruct.Length > maxlen)
-                    canConstruct = canConstruct.Substring(0, maxlen);
+                if (val.Length > maxlen)
+                    val = val.Substring(0, maxlen);
                 }
             // vStreet is always written, even when the street is empty. vStreetNo is only written
             // when a house number is given.
-            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vStreet", canConstruct);
+            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vStreet", val);
             xitem.AppendChild(xchild);
 
             // element: house number
-            canConstruct = p_address.StreetNo;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.StreetNo;
+            if (!String.IsNullOrEmpty(val))
                 {
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vStreetNo", canConstruct);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vStreetNo", val);
                 xitem.AppendChild(xchild);
                 }
 
             // element: country code
             // NOTE: 2-chars-string.
-            canConstruct = p_address.CountryCode.ToUpperInvariant();
-            if (!String.IsNullOrEmpty(canConstruct) && canConstruct.Length == 2)
+            val = p_address.CountryCode.ToUpperInvariant();
+            if (!String.IsNullOrEmpty(val) && val.Length == 2)
                 {
                 // The check result is discarded, so a code of any length is still written as is.
-                iIsISO3166_1(canConstruct);
+                iIsISO3166_1(val);
                 }
-            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vCountryCode", canConstruct);
+            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vCountryCode", val);
             xitem.AppendChild(xchild);
 
 
             // element: postal code			
             // NOTE: 10-chars-string, only "alphanumerics and punctuation" allowed.
-            canConstruct = p_address.PostalCode;
+            val = p_address.PostalCode;
             // The postal code is clipped to 10 characters, for example "12345678901" becomes
             // "1234567890". This happens without a warning and before the format test.
-            if (!String.IsNullOrEmpty(canConstruct) && canConstruct.Length > 10)
-                canConstruct = canConstruct.Substring(0, 10);
+            if (!String.IsNullOrEmpty(val) && val.Length > 10)
+                val = val.Substring(0, 10);
 
             // The result of the CharPostal test is discarded, so non-matching codes are still
             // exported.
-            this.iIsType_CharPostal(canConstruct);
-            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vPostalCode", canConstruct);
+            this.iIsType_CharPostal(val);
+            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vPostalCode", val);
             xitem.AppendChild(xchild);
 
             // element: city
             // NOTE: 35-chars-string.
             maxlen = 35;
-            canConstruct = p_address.Location;
+            val = p_address.Location;
             String stemp;
             // vLocation is always written. An empty city only raises a document-log warning, and a
             // city longer than 35 characters is clipped with a warning.
-            if (String.IsNullOrEmpty(canConstruct))
+            if (String.IsNullOrEmpty(val))
                 {
                 stemp = "A location (city) entry is missing.";
                 stemp = Helper.EncapsulateClassName(c_CLASSNAME) + " " + stemp;
                 m_oexprops.ExportContext.OexDocLog.WarnMsg(stemp);
                 }
-            else if (canConstruct.Length > maxlen)
+            else if (val.Length > maxlen)
                 {
-                canConstruct = canConstruct.Substring(0, maxlen);
+                val = val.Substring(0, maxlen);
                 stemp = "The location (city) entry has been clipped to the maximum allowed length of {0} characters.";
                 stemp = String.Format(stemp, maxlen);
                 stemp = Helper.EncapsulateClassName(c_CLASSNAME) + " " + stemp;
                 m_oexprops.ExportContext.OexDocLog.WarnMsg(stemp);
                 }
-            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vLocation", canConstruct);
+            xchild = Helper.CreateNewXmlElement(m_xmldoc, "vLocation", val);
             xitem.AppendChild(xchild);
 
-            canConstruct = p_address.POBox;
-            if (!String.IsNullOrEmpty(canConstruct))
+            val = p_address.POBox;
+            if (!String.IsNullOrEmpty(val))
                 {
-                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vPOBox", canConstruct);
+                xchild = Helper.CreateNewXmlElement(m_xmldoc, "vPOBox", val);
                 xitem.AppendChild(xchild);
                 }
 

@@ -198,16 +198,16 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			m_log.Trace("Enter.");
 
 			// check references
-			bool errur_sgrss  = iExistRefsToSalesTotalPrice(m_pricing.HeaderDiscountSubTotalList);
+			bool missingref_sgross  = iExistRefsToSalesTotalPrice(m_pricing.HeaderDiscountSubTotalList);
 			// A reference is only an error when discounts need it and the config leaves the
 			// referenced price out.
-			if (errur_sgrss) { errur_sgrss = !p_cfg.ExportSalesGrossPrice; }
+			if (missingref_sgross) { missingref_sgross = !p_cfg.ExportSalesGrossPrice; }
 
-			bool errur_sntrel = iExistRefsToGrossRelativePrice(m_pricing.HeaderDiscountSubTotalList);
-			if (errur_sntrel) { errur_sntrel = !p_cfg.ExportSalesNetPrice; }
+			bool missingref_snet = iExistRefsToGrossRelativePrice(m_pricing.HeaderDiscountSubTotalList);
+			if (missingref_snet) { missingref_snet = !p_cfg.ExportSalesNetPrice; }
 			
 			// result value
-			bool retval = !(errur_sgrss || errur_sntrel);
+			bool retval = !(missingref_sgross || missingref_snet);
 
 			m_log.Trace("Leave.");
 			return retval;
@@ -244,7 +244,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			// start with incremental ref value
 			int refno = refno_incr;
 			// are there more than one sub total lists?
-			bool nosubtotal = (dstlist.Length > 1);
+			bool writesubtotals = (dstlist.Length > 1);
 			// export
 			for (int i = 0; i < dstlist.Length; i++) {
 				// current sub total list
@@ -277,7 +277,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 				}
 			
 				// if there are more sub total lists and this isnt the last one this have to be done
-				if (nosubtotal && ((i + 1) < dstlist.Length)) {
+				if (writesubtotals && ((i + 1) < dstlist.Length)) {
 					// subtotal tag
 					refindex = p_condno++;
 					refno = refindex;
@@ -336,17 +336,17 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			// value percentage & sign
 			decimal cvalue = p_reldcnt.Single.Value;
 			decimal cprcnt = p_reldcnt.Percentage;
-			string ctype, ivalue, prcstr ,csign;
+			string condtypeattrval, condtypeattrstr, condtypestr ,csign;
 			// A negative percentage means surcharge. Rate and value are both negated, so the XML
 			// always carries a non-negative rate, and the direction goes in aCondSign. A zero
 			// percentage is written as a discount.
 			if (decimal.Zero > cprcnt) {
 				// SURCHARGE
 				csign = "+";
-				prcstr = "SURH";
+				condtypestr = "SURH";
 				
-				ivalue = "aTypeSur";
-				ctype = "S1";
+				condtypeattrstr = "aTypeSur";
+				condtypeattrval = "S1";
 
 				// change value into positive value
 				cprcnt *= decimal.MinusOne;
@@ -354,10 +354,10 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			} else {
 				// DISCOUNT
 				csign = "-";
-				prcstr = "DISH";
+				condtypestr = "DISH";
 				
-				ivalue = "aTypeDis";
-				ctype = "D1";
+				condtypeattrstr = "aTypeDis";
+				condtypeattrval = "D1";
 			}
 
 			// Create condition element
@@ -365,12 +365,12 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			element.SetAttribute("aCondNo", p_condno.ToString());
 
 			// condition type
-			spnode = Helper.CreateNewXmlElement(m_xmldoc, "vConditionType", prcstr);
+			spnode = Helper.CreateNewXmlElement(m_xmldoc, "vConditionType", condtypestr);
 
 			spnode.SetAttribute("aCondArea", (p_ispurchase ? "P" : "S"));
 			spnode.SetAttribute("aCondRef", p_refcondno.ToString());
 
-			spnode.SetAttribute(ivalue, ctype);
+			spnode.SetAttribute(condtypeattrstr, condtypeattrval);
 			spnode.SetAttribute("aCondSign", csign);
 
 			element.AppendChild(spnode);

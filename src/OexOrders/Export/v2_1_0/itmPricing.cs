@@ -83,16 +83,16 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			// value percentage & sign
 			decimal cvalue = p_usetotal ? p_reldcnt.Total.Value : p_reldcnt.Single.Value;
 			decimal cprcnt = p_reldcnt.Percentage;
-			string ctype, ivalue, prcstr, csign;
+			string condtypeattrval, condtypeattrstr, condtypestr, csign;
 			// A negative percentage is a surcharge. Value and rate are made non-negative, and the
 			// direction goes in aCondSign. Zero counts as a discount.
 			if (decimal.Zero > cprcnt) {
 				// SURCHARGE
 				csign = "+";
-				prcstr = "SURI";
+				condtypestr = "SURI";
 				
-				ivalue = "aTypeSur";
-				ctype = "S1";
+				condtypeattrstr = "aTypeSur";
+				condtypeattrval = "S1";
 
 				// change value into positive value
 				cvalue *= decimal.MinusOne;
@@ -100,20 +100,20 @@ namespace RenraDex.OexOrders.Export.v2_1_0 {
 			} else {
 				// DISCOUNT
 				csign = "-";
-				prcstr = "DISI";
+				condtypestr = "DISI";
 				
-				ivalue = "aTypeDis";
-				ctype = "D1";
+				condtypeattrstr = "aTypeDis";
+				condtypeattrval = "D1";
 			}
 
 			// condition type
-			spnode = Helper.CreateNewXmlElement(m_xmldoc, "vConditionType", prcstr);
+			spnode = Helper.CreateNewXmlElement(m_xmldoc, "vConditionType", condtypestr);
 
 			string tmpstr = (p_ispurchase ? "P" : "S");
 			spnode.SetAttribute("aCondArea", tmpstr);
 			spnode.SetAttribute("aCondRef", p_refcondno.ToString());
 
-			spnode.SetAttribute(ivalue, ctype);
+			spnode.SetAttribute(condtypeattrstr, condtypeattrval);
 			spnode.SetAttribute("aCondSign", csign);
 
 			element.AppendChild(spnode);
