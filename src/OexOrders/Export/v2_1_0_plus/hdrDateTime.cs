@@ -554,10 +554,10 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
             XmlElement[]               newelems;
             List<XmlElement>           elems;
             tmpPriceComponent          prcgrp;
-            int                        iter, refno_sgross, refno_snet;
+            int                        condno, refno_sgross, refno_snet;
 
             // The export starts with 1
-            iter = 1;
+            condno = 1;
 
             // -1 marks "not exported". Discount references are taken from these values, so the
             // sales prices must be numbered before the discounts.
@@ -568,34 +568,34 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
             if (p_cfg.ExportPurchaseGrossPrice)
             {
                 prcgrp = m_pricing.PurchaseGrossPrice;
-                pricingelem = iCreatePricingElementAbs(iter++, true, "TGRO", prcgrp);
+                pricingelem = iCreatePricingElementAbs(condno++, true, "TGRO", prcgrp);
                 elems.Add(pricingelem);
             }
 
             if (p_cfg.ExportPurchaseNetPrice)
             {
                 prcgrp = m_pricing.PurchaseNetPrice;
-                pricingelem = iCreatePricingElementAbs(iter++, true, "TNET", prcgrp);
+                pricingelem = iCreatePricingElementAbs(condno++, true, "TNET", prcgrp);
                 elems.Add(pricingelem);
             }
 
             if (p_cfg.ExportSalesGrossPrice)
             {
-                // The number is recorded before iter is incremented, so it equals this element's
+                // The number is recorded before condno is incremented, so it equals this element's
                 // aCondNo.
-                refno_sgross = iter;
+                refno_sgross = condno;
 
                 prcgrp = m_pricing.SalesGrossPrice;
-                pricingelem = iCreatePricingElementAbs(iter++, false, "TGRO", prcgrp);
+                pricingelem = iCreatePricingElementAbs(condno++, false, "TGRO", prcgrp);
                 elems.Add(pricingelem);
             }
 
             if (p_cfg.ExportSalesNetPrice)
             {
-                refno_snet = iter;
+                refno_snet = condno;
 
                 prcgrp = m_pricing.SalesNetPrice;
-                pricingelem = iCreatePricingElementAbs(iter++, false, "TNET", prcgrp);
+                pricingelem = iCreatePricingElementAbs(condno++, false, "TNET", prcgrp);
                 elems.Add(pricingelem);
             }
 
@@ -607,7 +607,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
                     // discount of the first subtotal group refers to refno_snet. If the sales net
                     // price is not exported, refno_snet stays -1, and that -1 is written as
                     // aCondRef.
-                    newelems = iExportHeaderDiscounts(ref iter, refno_sgross, refno_snet, refno_snet);
+                    newelems = iExportHeaderDiscounts(ref condno, refno_sgross, refno_snet, refno_snet);
                     elems.AddRange(newelems);
                 }
                 else
@@ -620,7 +620,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
             if (p_cfg.ExportHeaderNetPrice)
             {
                 prcgrp = m_pricing.HeaderTotalNetPrice;
-                pricingelem = iCreatePricingElementAbs(iter++, false, "TNEH", prcgrp);
+                pricingelem = iCreatePricingElementAbs(condno++, false, "TNEH", prcgrp);
                 elems.Add(pricingelem);
             }
 
@@ -644,24 +644,24 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
         /// <summary />
         private bool iExistRefsToGrossRelativePrice(tmpDiscountSubTotal[] p_dstlist)
         {
-            int dctscnt, dctgcnt;
+            int inccount, grscount;
 
-            dctscnt = dctgcnt = 0;
+            inccount = grscount = 0;
 
             // Only the first group's incremental discounts refer directly to the sales net price.
             // Later groups chain from their SUBH, so only element [0] is counted here.
             if (0 < p_dstlist.Length)
             {
                 tmpDiscountSubTotal dst = p_dstlist[0];
-                dctscnt += dst.IncrementalDiscountList.Length;
+                inccount += dst.IncrementalDiscountList.Length;
             }
 
             foreach (tmpDiscountSubTotal dst in p_dstlist)
             {
-                dctgcnt += dst.GrossRelativeDiscountList.Length;
+                grscount += dst.GrossRelativeDiscountList.Length;
             }
 
-            bool exists = (0 < dctscnt) || (0 < dctgcnt);
+            bool exists = (0 < inccount) || (0 < grscount);
 
             return exists;
         }
@@ -671,16 +671,16 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
         {
             m_log.Trace("Enter.");
 
-            bool sales   = iExistRefsToSalesTotalPrice(m_pricing.HeaderDiscountSubTotalList);
-            bool grosstp = iExistRefsToGrossRelativePrice(m_pricing.HeaderDiscountSubTotalList);
+            bool missingref_sgross   = iExistRefsToSalesTotalPrice(m_pricing.HeaderDiscountSubTotalList);
+            bool missingref_snet = iExistRefsToGrossRelativePrice(m_pricing.HeaderDiscountSubTotalList);
 
                  // A reference is missing only when discounts of that kind exist and the price
                  // they point to is not exported. If either kind is missing, the whole header
                  // discount block is skipped and a warning is written.
-                 sales   = sales && !p_cfg.ExportSalesGrossPrice;
-            grosstp      = grosstp && !p_cfg.ExportSalesNetPrice;
+                 missingref_sgross   = missingref_sgross && !p_cfg.ExportSalesGrossPrice;
+            missingref_snet      = missingref_snet && !p_cfg.ExportSalesNetPrice;
 
-            bool retval = !(sales || grosstp);
+            bool retval = !(missingref_sgross || missingref_snet);
 
             m_log.Trace("Leave.");
 
@@ -710,18 +710,18 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
             {
                 dst = dstarr[i];
 
-                int ref_subtotal;
+                int incrrefno;
 
                 // OeX 2.1.
-                ref_subtotal = refno;
+                incrrefno = refno;
                 foreach (tmpRelDiscount discount in dst.IncrementalDiscountList)
                 {
-                    discelem = iCreatePricingElementRelAbs(p_condno, ref_subtotal, false, discount);
+                    discelem = iCreatePricingElementRelAbs(p_condno, incrrefno, false, discount);
                     elems.Add(discelem);
 
-                    // Assigning before incrementing makes ref_subtotal the number just given to
+                    // Assigning before incrementing makes incrrefno the number just given to
                     // this discount. The next discount in the chain then points to it.
-                    ref_subtotal = p_condno++;
+                    incrrefno = p_condno++;
                 }
 
                 // OeX 2.1

@@ -83,8 +83,8 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
             retxmlelem_mainpl.SetAttribute("aCondNo", p_condno.ToString());
 
             xmlelem = Helper.CreateNewXmlElement(m_xmldoc, ("vConditionType"), cndtyp);
-            string ctystr, totstr;
-            ctystr = xXlateCondAreaToString(p_condarea);
+            string ctystr, curstr;
+            ctystr = iTranslateCondAreaToString(p_condarea);
             xmlelem.SetAttribute(("aCondArea"), ctystr);
             // aCondRef ties this condition to the one it is calculated from, such as gross price,
             // subtotal or the previous incremental discount.
@@ -103,9 +103,9 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
 
             // The currency element is written only when the currency differs from the project
             // currency, compared case-insensitively.
-            totstr = m_oexprops.HeaderData.ProjCurrency.ToUpperInvariant();
+            curstr = m_oexprops.HeaderData.ProjCurrency.ToUpperInvariant();
             ctystr = p_usetotal ? p_reldcnt.Total.Currency : p_reldcnt.Single.Currency;
-            if (ctystr.ToUpperInvariant() != totstr) {
+            if (ctystr.ToUpperInvariant() != curstr) {
                 xmlelem = Helper.CreateNewXmlElement(m_xmldoc, ("vCondCurrency"), ctystr);
                 retxmlelem_mainpl.AppendChild(xmlelem);
             }
@@ -135,7 +135,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
 
             xmlelem = Helper.CreateNewXmlElement(m_xmldoc, ("vConditionType"), p_typestr);
             string ctystr, curstr;
-            ctystr = xXlateCondAreaToString(p_condarea);
+            ctystr = iTranslateCondAreaToString(p_condarea);
             xmlelem.SetAttribute(("aCondArea"), ctystr);
             retxmlelem_mainpl.AppendChild(xmlelem);
 
@@ -200,7 +200,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
         /// Maps a condition area to its attribute code. It returns null for a value outside the
         /// four enum members.
         /// </summary>
-        private string xXlateCondAreaToString(CondArea p_which) {
+        private string iTranslateCondAreaToString(CondArea p_which) {
             string typestr = null;
 
             switch (p_which) {

@@ -60,7 +60,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
             List<XmlElement> list = new List<XmlElement>();
 
             // simple or compound
-            int cndnoparent;
+            int sgross_cndno;
             bool expsingle, exptotal;
             // Default exports single prices only, TotalPricesOnly exports totals only, and
             // SingleAndTotal exports both.
@@ -84,10 +84,10 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
             // Purchase Gross Price
             if (p_cfg.ExportPurchaseGrossPrice) {
                 pe = m_pricing.Purchase.GrossPrice;
-                cndnoparent = 0;
+                sgross_cndno = 0;
                 int purchgross_cndno = 0;
                 if (expsingle) {
-                    cndnoparent = cndno;
+                    sgross_cndno = cndno;
                     pc = pe.Single;
                     pricing_element = xCreatePricingElementAbs(cndno++, CondArea.Purchase, "SGRO", pc);
                     list.Add(pricing_element);
@@ -102,7 +102,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 if (p_cfg.ExportPurchaseDiscounts) {
                     // Discounts reference the total gross condition when totals are exported,
                     // otherwise the single one. With neither exported the reference stays 0.
-                    int cndrefno = (exptotal) ? purchgross_cndno : cndnoparent;
+                    int cndrefno = (exptotal) ? purchgross_cndno : sgross_cndno;
                     // cndno is passed by ref so numbering continues after the discount elements.
                     disc_array = iExportPurchaseDiscounts(ref cndno, cndrefno, exptotal);
                     list.AddRange(disc_array);
@@ -133,10 +133,10 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
             // Sales Gross Price
             if (p_cfg.ExportSalesGrossPrice) {
                 pe = m_pricing.Sales.GrossPrice;
-                cndnoparent = 0;
+                sgross_cndno = 0;
                 int sales_gross_cndno = 0;
                 if (expsingle) {
-                    cndnoparent = cndno;
+                    sgross_cndno = cndno;
                     pc = pe.Single;
                     pricing_element = xCreatePricingElementAbs(cndno++, CondArea.Sales, "SGRO", pc);
                     list.Add(pricing_element);
@@ -149,7 +149,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 }
                 // sales discounts
                 if (p_cfg.ExportSalesDiscounts) {
-                    int cndrefno = (exptotal) ? sales_gross_cndno : cndnoparent;
+                    int cndrefno = (exptotal) ? sales_gross_cndno : sgross_cndno;
                     disc_array = iExportSalesDiscounts(ref cndno, cndrefno,  exptotal);
                     list.AddRange(disc_array);
                 }
@@ -207,12 +207,12 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 cndrefno = purchgross_cndno;
 
                 // incremental discount group
-                tmpRelDiscount[] deper_array = dst.IncrementalDiscountList;
-                for (int i = 0; i < deper_array.Length; i++) {
-                    tmpRelDiscount deper = deper_array[i];
+                tmpRelDiscount[] discounts = dst.IncrementalDiscountList;
+                for (int i = 0; i < discounts.Length; i++) {
+                    tmpRelDiscount discount = discounts[i];
 
                     // create pricing element
-                    pricing_element = xCreatePricingElementRelAbs(p_condno, cndrefno, CondArea.Purchase, deper, p_exptotal);
+                    pricing_element = xCreatePricingElementRelAbs(p_condno, cndrefno, CondArea.Purchase, discount, p_exptotal);
                     list.Add(pricing_element);
 
                     // remember predecessor condition
@@ -220,12 +220,12 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 }
 
                 // relative discount group
-                deper_array = dst.GrossRelativeDiscountList;
-                for (int i = 0; i < deper_array.Length; i++) {
-                    tmpRelDiscount deper = deper_array[i];
+                discounts = dst.GrossRelativeDiscountList;
+                for (int i = 0; i < discounts.Length; i++) {
+                    tmpRelDiscount discount = discounts[i];
 
                     // create pricing element
-                    pricing_element = xCreatePricingElementRelAbs(p_condno, p_purchgross_refno, CondArea.Purchase, deper, p_exptotal);
+                    pricing_element = xCreatePricingElementRelAbs(p_condno, p_purchgross_refno, CondArea.Purchase, discount, p_exptotal);
                     p_condno++;
                     list.Add(pricing_element);
                 }
@@ -264,12 +264,12 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 cndrefno = salesgross_cndno;
 
                 // incremental discount group
-                tmpRelDiscount[] deper_array = dst.IncrementalDiscountList;
-                for (int i = 0; i < deper_array.Length; i++) {
-                    tmpRelDiscount deper = deper_array[i];
+                tmpRelDiscount[] discounts = dst.IncrementalDiscountList;
+                for (int i = 0; i < discounts.Length; i++) {
+                    tmpRelDiscount discount = discounts[i];
 
                     // create pricing element
-                    pricing_element = xCreatePricingElementRelAbs(p_condno, cndrefno, CondArea.Sales, deper, p_exptotal);
+                    pricing_element = xCreatePricingElementRelAbs(p_condno, cndrefno, CondArea.Sales, discount, p_exptotal);
                     list.Add(pricing_element);
 
                     // remember predecessor condition
@@ -277,12 +277,12 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus {
                 }
 
                 // relative discount group
-                deper_array = dst.GrossRelativeDiscountList;
-                for (int i = 0; i < deper_array.Length; i++) {
-                    tmpRelDiscount deper = deper_array[i];
+                discounts = dst.GrossRelativeDiscountList;
+                for (int i = 0; i < discounts.Length; i++) {
+                    tmpRelDiscount discount = discounts[i];
 
                     // create the pricing element
-                    pricing_element = xCreatePricingElementRelAbs(p_condno, p_salesgross_refno, CondArea.Sales, deper, p_exptotal);
+                    pricing_element = xCreatePricingElementRelAbs(p_condno, p_salesgross_refno, CondArea.Sales, discount, p_exptotal);
                     p_condno++;
                     list.Add(pricing_element);
                 }
