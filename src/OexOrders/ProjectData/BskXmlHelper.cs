@@ -176,7 +176,7 @@ namespace RenraDex.OexOrders.ProjectData
             string retval = string.Empty;
             if (p_node != null)
             {
-                DomCharacterData c_data;
+                DomCharacterData chardata;
                 DomNodeList childlist = p_node.ChildNodes;
                 DomNode curchild;
 
@@ -185,8 +185,8 @@ namespace RenraDex.OexOrders.ProjectData
                     curchild = childlist.Item(i);
                     if (DomNodeType.ntTEXT == curchild.NodeType)
                     {
-                        c_data = (DomCharacterData)curchild;
-                        retval += c_data.Data;
+                        chardata = (DomCharacterData)curchild;
+                        retval += chardata.Data;
                     }
                 }
             }

@@ -54,10 +54,10 @@ namespace RenraDex.OexOrders.ProjectData
 
             if(subnode != null)
             {
-                string dvcpersonal = BskXmlHelper.GetValueFromChildElement(subnode, "deviantContact");
+                string deviantcontact = BskXmlHelper.GetValueFromChildElement(subnode, "deviantContact");
                 // Any value other than "0" counts as deviant, including a missing element, which
                 // gives an empty string.
-                DeviantContact = (dvcpersonal != "0");
+                DeviantContact = (deviantcontact != "0");
                 // A non-deviant primary contact is replaced by the alternate tag. Passing the same
                 // tag twice always reads the subtree, and it also stops the recursion.
                 if (DeviantContact || p_tagname == p_alttagname)

@@ -187,8 +187,8 @@ namespace RenraDex.OexOrders.ProjectData
 
       if( null != settings )
       {
-        string backup = BskXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_SHOWINEXPORT );
-        ShowInExport = ( bool.TrueString == backup );
+        string showinexport = BskXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_SHOWINEXPORT );
+        ShowInExport = ( bool.TrueString == showinexport );
         //
         AddressNumber = BskXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_ADDRESSNUMBER );
         AddressILN = BskXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_ADDRESSILN );
@@ -231,9 +231,9 @@ namespace RenraDex.OexOrders.ProjectData
       System.Xml.XmlNode settings = StdXmlHelper.FindFirstChildElementByTagName( p_node, p_tagname );
       if( null != settings )
       {
-        string backup = StdXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_SHOWINEXPORT );
+        string showinexport = StdXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_SHOWINEXPORT );
         // A missing ShowInExport element reads as empty and so gives false.
-        ShowInExport = ( bool.TrueString == backup );
+        ShowInExport = ( bool.TrueString == showinexport );
         //
         AddressNumber = StdXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_ADDRESSNUMBER );
         AddressILN = StdXmlHelper.GetValueFromChildElement( settings, c_TAGNAME_ADDRESSILN );

@@ -281,20 +281,20 @@ namespace RenraDex.OexOrders.ProjectData
         public IntegrityState GetIntegrityState()
         {
     	    // Are all fields empty?
-            bool c1N = !string.IsNullOrEmpty(this.ILN);
-            bool c2N = !string.IsNullOrEmpty(this.VendorNumber);
-            bool c3N = !string.IsNullOrEmpty(this.ClientNumber);
-            bool c4N = !string.IsNullOrEmpty(this.ConditionNumber);
+            bool hasiln = !string.IsNullOrEmpty(this.ILN);
+            bool hasvendorno = !string.IsNullOrEmpty(this.VendorNumber);
+            bool hasclientno = !string.IsNullOrEmpty(this.ClientNumber);
+            bool hascondno = !string.IsNullOrEmpty(this.ConditionNumber);
 
-            bool b1N = !(c2N || c3N);
-            bool b2N = c2N && c3N;
-            bool b3N = !(c1N || c4N);
+            bool vendorclientempty = !(hasvendorno || hasclientno);
+            bool vendorclientset = hasvendorno && hasclientno;
+            bool ilncondempty = !(hasiln || hascondno);
 
             IntegrityState eState;
 
-            if (b1N && b3N)
+            if (vendorclientempty && ilncondempty)
                 eState = IntegrityState.Empty;
-            else if (b2N)
+            else if (vendorclientset)
                 eState = IntegrityState.Complete;
             else
                 eState = IntegrityState.Incomplete;

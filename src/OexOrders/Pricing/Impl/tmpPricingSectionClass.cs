@@ -139,9 +139,9 @@ namespace RenraDex.OexOrders.Pricing.Impl
 		/// <summary>
 		/// Identity conversion: each tmpDiscountSubTotal_ already is a tmpDiscountSubTotal.
 		/// </summary>
-		private tmpDiscountSubTotal iConvertToReadOnlyType(tmpDiscountSubTotal_ p_reldiscount)
+		private tmpDiscountSubTotal iConvertToReadOnlyType(tmpDiscountSubTotal_ p_discountsubtotal)
 		{
-			return p_reldiscount;
+			return p_discountsubtotal;
 		}
 		#endregion
 	}
