@@ -102,8 +102,8 @@ namespace RenraDex.Dialogs
          // there, and a box without one is ignored.
          iSetInputValidation();
 
-         // When Customization has the enum's zero value, the logo image is removed.
-         if( (int)RenraDex.OexOrders.OexProperties.Customization == 0 )
+         // The standard customization removes the logo image.
+         if( RenraDex.OexOrders.OexProperties.Customization == RenraDex.OexOrders.OexCustomization.StandardOEX )
          {
             pictBoxCustomLogo.Image = null;
          }

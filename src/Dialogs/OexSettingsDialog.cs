@@ -263,17 +263,17 @@ namespace RenraDex.Dialogs {
         }
 
         private void btnBrowse_Click(object sender, EventArgs e) {
-            SaveFileDialog p_dlg = new SaveFileDialog();
-            p_dlg.CheckFileExists = false;
-            p_dlg.CheckPathExists = true;
-            p_dlg.OverwritePrompt = true;
-            p_dlg.DefaultExt = "xml";
-            p_dlg.Filter = Resources.Generic_SaveFileDlgFilter_ForXmlFiles;
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.CheckFileExists = false;
+            dlg.CheckPathExists = true;
+            dlg.OverwritePrompt = true;
+            dlg.DefaultExt = "xml";
+            dlg.Filter = Resources.Generic_SaveFileDlgFilter_ForXmlFiles;
 
             // Only a confirmed selection replaces the path. Cancelling leaves the text and
             // m_changed as they were.
-            if (DialogResult.OK == p_dlg.ShowDialog()) {
-                tboxPath.Text = p_dlg.FileName;
+            if (DialogResult.OK == dlg.ShowDialog()) {
+                tboxPath.Text = dlg.FileName;
                 m_changed = true;
             }
         }

@@ -152,10 +152,10 @@ namespace RenraDex.Dialogs.UserControls
             ErrorIconAlignment align = (p_leftaligned) ? ErrorIconAlignment.MiddleLeft : ErrorIconAlignment.MiddleRight;
             // Each control gets its own provider, so an error icon on one box never clears another
             // box's icon.
-            ErrorProvider inp_validator = new ErrorProvider();
-            inp_validator.BlinkStyle = ErrorBlinkStyle.NeverBlink;
-            inp_validator.SetIconAlignment(p_control, align);
-            return inp_validator;
+            ErrorProvider errorprovider = new ErrorProvider();
+            errorprovider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
+            errorprovider.SetIconAlignment(p_control, align);
+            return errorprovider;
         }
         /// <summary>
         /// The handler never sets e.Cancel, so invalid text is only flagged and focus can still

@@ -470,7 +470,7 @@ namespace RenraDex.Dialogs.UserControls
 		// syncs the entries with the vendor db and writes the synced rows back to it
 		private void iSyncWithVendorDB(bool p_onlyselected, bool p_silent)
 		{
-			tmpVendorEntry[] visavailable;
+			tmpVendorEntry[] dbentries;
 			bool dbread;
 			string msg;
 
@@ -482,8 +482,8 @@ namespace RenraDex.Dialogs.UserControls
 				using (IVendorDB vendordb = new VendorDB_XMLFile(null))
 				{
 					dbread = vendordb.Open();
-					visavailable = vendordb.GetAllDataSets();
-					iSyncWith(visavailable, p_onlyselected, p_silent);
+					dbentries = vendordb.GetAllDataSets();
+					iSyncWith(dbentries, p_onlyselected, p_silent);
 					vendordb.Close();
 				}
 			}
@@ -493,7 +493,7 @@ namespace RenraDex.Dialogs.UserControls
 				PrirolioMsgBox.Error(m_serverapp, msg);
 				return;
 			}
-			iStoreInVendorDB(visavailable, dbread, p_onlyselected);
+			iStoreInVendorDB(dbentries, dbread, p_onlyselected);
 		}
 
 		// writes the vendor db's entries with the synced rows (a row kept against the vendor db
@@ -543,14 +543,14 @@ namespace RenraDex.Dialogs.UserControls
 						// show the entry in the list beside the one from the vendor db
 						VendorSyncDlg dlg = new VendorSyncDlg(iGetFromListViewItem(lvi), p_ventry);
 						dlg.ShowDialog();
-						int result = (int)dlg.VendorSyncDlgResult;
+						VendorSyncDlgResult result = dlg.VendorSyncDlgResult;
 
 						// stop on skip or cancel
-						if (2 <= result)
+						if (VendorSyncDlgResult.Skip <= result)
 							return done;
 
 						// user flag
-						p_yestoall = (1 == result);
+						p_yestoall = (VendorSyncDlgResult.YesToAll == result);
 					}
 					else
 					{
