@@ -52,8 +52,8 @@ namespace RenraDex.Tests
     }
 
     /// <summary>
-    /// Jobs 10 and 11: the vendor entries of the per-manufacturer tab and the default vendor, from the plug-in's
-    /// start through the host stand-in, each dialog driven through its own controls.
+    /// The vendor entries of the per-manufacturer tab and the default vendor, from the plug-in's start
+    /// through the host stand-in, each dialog driven through its own controls.
     /// </summary>
     public class VendorJobTests : IDisposable
     {
@@ -156,7 +156,7 @@ namespace RenraDex.Tests
         }
 
         /// <summary>Group, vendor number and client number of the row, or null without a row.</summary>
-        private static string Show(OexExtProjInfoDialog p_dlg, string p_manid)
+        private static string RowText(OexExtProjInfoDialog p_dlg, string p_manid)
         {
             ListViewItem row = Row(p_dlg, p_manid);
             return row == null ? null : row.Group.Name + " " + row.SubItems["VendorNo"].Text + " " + row.SubItems["ClientNo"].Text;
@@ -190,7 +190,7 @@ namespace RenraDex.Tests
 
             OexExportResults results = Run(basket, dlg =>
             {
-                Assert.Equal("new  ", Show(dlg, "VACME"));
+                Assert.Equal("new  ", RowText(dlg, "VACME"));
                 Press(Button(dlg.vendorsMask, "btnAdd"), f =>
                 {
                     Fill(f, "V Z", "V-Z", "C-Z");
@@ -199,7 +199,7 @@ namespace RenraDex.Tests
                     Ui.Get<TextBox>(f, "txtBoxManID").Text = "VZETA";
                     Ui.Confirm(f);
                 });
-                Assert.Equal("complete V-Z C-Z", Show(dlg, "VZETA"));
+                Assert.Equal("complete V-Z C-Z", RowText(dlg, "VZETA"));
                 dlg.btnOK.PerformClick();
             });
 
@@ -229,9 +229,9 @@ namespace RenraDex.Tests
                     m_buttons.Enqueue(1); // No: keep the incomplete data
                     Ui.Confirm(f);
                 });
-                Assert.Equal("incomplete V-A ", Show(dlg, "VACME"));
+                Assert.Equal("incomplete V-A ", RowText(dlg, "VACME"));
                 Edit(dlg, "VACME", "V-A", "C-A");
-                Assert.Equal("complete V-A C-A", Show(dlg, "VACME"));
+                Assert.Equal("complete V-A C-A", RowText(dlg, "VACME"));
                 dlg.btnOK.PerformClick();
             });
 
@@ -271,7 +271,7 @@ namespace RenraDex.Tests
             var basket = Basket(true);
             Run(basket, dlg =>
             {
-                Assert.Equal("complete V-A C-A", Show(dlg, "VACME"));
+                Assert.Equal("complete V-A C-A", RowText(dlg, "VACME"));
                 Assert.Equal("4012345000009", Row(dlg, "VACME").SubItems["VendorILN"].Text);
                 Edit(dlg, "VNORD", "mine", "C-N");
                 dlg.btnOK.PerformClick();
@@ -284,7 +284,7 @@ namespace RenraDex.Tests
                 Assert.Equal(System.Drawing.Color.Black, Row(dlg, "VACME").ForeColor);
                 Select(dlg, "VNORD");
                 Button(dlg.vendorsMask, "btnSyncSelected").PerformClick();
-                Assert.Equal("complete V-N C-N", Show(dlg, "VNORD"));
+                Assert.Equal("complete V-N C-N", RowText(dlg, "VNORD"));
                 Assert.Equal(System.Drawing.Color.Black, Row(dlg, "VNORD").ForeColor);
                 dlg.btnOK.PerformClick();
             });
@@ -309,7 +309,7 @@ namespace RenraDex.Tests
             // another project takes the entry from the database
             Run(Basket(true), dlg =>
             {
-                Assert.Equal("complete V-A C-A", Show(dlg, "VACME"));
+                Assert.Equal("complete V-A C-A", RowText(dlg, "VACME"));
                 dlg.btnCancel.PerformClick();
             });
         }
@@ -338,7 +338,7 @@ namespace RenraDex.Tests
                 m_answer = answer;
                 Button(dlg.vendorsMask, "btnSyncAll").PerformClick();
                 m_answer = null;
-                rows = Show(dlg, "VACME") + "|" + Show(dlg, "VNORD");
+                rows = RowText(dlg, "VACME") + "|" + RowText(dlg, "VNORD");
                 dlg.btnOK.PerformClick();
             });
 

@@ -82,7 +82,7 @@ namespace HostStandIn
             decimal value = p_start;
             foreach (DiscountType type in p_types)
             {
-                foreach (Disc disc in iOf(type))
+                foreach (Disc disc in iDiscountsOf(type))
                 {
                     decimal basevalue = 0 != (disc.Flags & Incremental) ? value : 0 != (disc.Flags & GrossRelative) ? p_grosspp
                         : 0 != (disc.Flags & ArticleTotalRelative) ? p_arttotal : p_sales;
@@ -94,16 +94,16 @@ namespace HostStandIn
             return value;
         }
 
-        private List<Disc> iOf(DiscountType p_type) { return m_discs.Where(d => d.Type == p_type).ToList(); }
+        private List<Disc> iDiscountsOf(DiscountType p_type) { return m_discs.Where(d => d.Type == p_type).ToList(); }
 
-        public int GetNumDiscounts(DiscountType p_type) { return iOf(p_type).Count; }
-        public int GetDiscountFlags(DiscountType p_type, int p_idx) { return iOf(p_type)[p_idx].Flags; }
-        public string GetDiscountLabel(DiscountType p_type, int p_idx) { return iOf(p_type)[p_idx].Label; }
-        public void DeleteDiscount(DiscountType p_type, int p_idx) { m_discs.Remove(iOf(p_type)[p_idx]); }
+        public int GetNumDiscounts(DiscountType p_type) { return iDiscountsOf(p_type).Count; }
+        public int GetDiscountFlags(DiscountType p_type, int p_idx) { return iDiscountsOf(p_type)[p_idx].Flags; }
+        public string GetDiscountLabel(DiscountType p_type, int p_idx) { return iDiscountsOf(p_type)[p_idx].Label; }
+        public void DeleteDiscount(DiscountType p_type, int p_idx) { m_discs.Remove(iDiscountsOf(p_type)[p_idx]); }
 
         public object GetDiscount(DiscountType p_type, int p_idx)
         {
-            Disc disc = iOf(p_type)[p_idx];
+            Disc disc = iDiscountsOf(p_type)[p_idx];
             Dictionary<Disc, decimal> amounts = new Dictionary<Disc, decimal>();
             iRun(p_type, amounts);
             return Item(disc.Item, disc.Visible, disc.Percent, amounts[disc], amounts[disc] * Qty, m_cur);

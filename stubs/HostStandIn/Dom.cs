@@ -6,48 +6,48 @@ namespace HostStandIn
 {
     internal class DNode : DomNode
     {
-        internal readonly XmlNode m_x;
+        internal readonly XmlNode m_node;
 
-        internal DNode(XmlNode p_x) { m_x = p_x; }
+        internal DNode(XmlNode p_node) { m_node = p_node; }
 
-        internal static DNode Wrap(XmlNode p_x)
+        internal static DNode Wrap(XmlNode p_node)
         {
-            return p_x == null ? null : p_x is XmlDocument ? new DDoc(p_x) : p_x is XmlElement ? new DElem(p_x)
-                : p_x is XmlText ? new DText(p_x) : new DNode(p_x);
+            return p_node == null ? null : p_node is XmlDocument ? new DDoc(p_node) : p_node is XmlElement ? new DElem(p_node)
+                : p_node is XmlText ? new DText(p_node) : new DNode(p_node);
         }
 
         /// <summary>System.Xml numbers the node types as the W3C DOM does.</summary>
-        public DomNodeType NodeType { get { return (DomNodeType)(int)m_x.NodeType; } }
-        public string NodeName { get { return m_x.Name; } }
-        public DomNodeList ChildNodes { get { return new DList(m_x.ChildNodes); } }
-        public DomDocument OwnerDocument { get { return (DomDocument)Wrap(m_x.OwnerDocument); } }
-        public DomNode AppendChild(DomNode p_newchild) { return Wrap(m_x.AppendChild(((DNode)p_newchild).m_x)); }
+        public DomNodeType NodeType { get { return (DomNodeType)m_node.NodeType; } }
+        public string NodeName { get { return m_node.Name; } }
+        public DomNodeList ChildNodes { get { return new DList(m_node.ChildNodes); } }
+        public DomDocument OwnerDocument { get { return (DomDocument)Wrap(m_node.OwnerDocument); } }
+        public DomNode AppendChild(DomNode p_newchild) { return Wrap(m_node.AppendChild(((DNode)p_newchild).m_node)); }
 
         public DomNode ReplaceChild(DomNode p_newchild, DomNode p_oldchild)
         {
-            return Wrap(m_x.ReplaceChild(((DNode)p_newchild).m_x, ((DNode)p_oldchild).m_x));
+            return Wrap(m_node.ReplaceChild(((DNode)p_newchild).m_node, ((DNode)p_oldchild).m_node));
         }
     }
 
     internal class DElem : DNode, DomElement
     {
-        internal DElem(XmlNode p_x) : base(p_x) { }
-        public bool HasAttribute(string p_name) { return ((XmlElement)m_x).HasAttribute(p_name); }
-        public string GetAttribute(string p_name) { return ((XmlElement)m_x).GetAttribute(p_name); }
-        public void SetAttribute(string p_name, string p_value) { ((XmlElement)m_x).SetAttribute(p_name, p_value); }
+        internal DElem(XmlNode p_node) : base(p_node) { }
+        public bool HasAttribute(string p_name) { return ((XmlElement)m_node).HasAttribute(p_name); }
+        public string GetAttribute(string p_name) { return ((XmlElement)m_node).GetAttribute(p_name); }
+        public void SetAttribute(string p_name, string p_value) { ((XmlElement)m_node).SetAttribute(p_name, p_value); }
     }
 
     internal class DText : DNode, DomText
     {
-        internal DText(XmlNode p_x) : base(p_x) { }
-        public string Data { get { return m_x.Value; } }
+        internal DText(XmlNode p_node) : base(p_node) { }
+        public string Data { get { return m_node.Value; } }
     }
 
     internal class DDoc : DNode, DomDocument
     {
-        internal DDoc(XmlNode p_x) : base(p_x) { }
-        public DomElement CreateElement(string p_tagname) { return (DomElement)Wrap(((XmlDocument)m_x).CreateElement(p_tagname)); }
-        public DomText CreateTextNode(string p_data) { return (DomText)Wrap(((XmlDocument)m_x).CreateTextNode(p_data)); }
+        internal DDoc(XmlNode p_node) : base(p_node) { }
+        public DomElement CreateElement(string p_tagname) { return (DomElement)Wrap(((XmlDocument)m_node).CreateElement(p_tagname)); }
+        public DomText CreateTextNode(string p_data) { return (DomText)Wrap(((XmlDocument)m_node).CreateTextNode(p_data)); }
     }
 
     internal class DList : DomNodeList
