@@ -218,8 +218,7 @@ namespace RenraDex.OexOrders
                 case ("MANID"):
                     // Lower-cased with the current culture; with no id given the token expands to
                     // an empty string but still counts as matched, so no suffix is added.
-                    string szManIdTokRepl = ((null != m_manufacturer) ? m_manufacturer.ToLower() : string.Empty);
-                    szVar = szManIdTokRepl;
+                    szVar = ((null != m_manufacturer) ? m_manufacturer.ToLower() : string.Empty);
 
                     m_manid_matched = true;
 
@@ -227,23 +226,17 @@ namespace RenraDex.OexOrders
 
                 // => [MAJOR] company's major SPEC version
                 case ("MAJOR"):
-                    uint uiMajorVer;
-                    uiMajorVer = m_specver.Major;
-                    szVar = uiMajorVer.ToString();
+                    szVar = m_specver.Major.ToString();
                     break;
 
                 // => [MINOR] company's minor SPEC version
                 case ("MINOR"):
-                    uint uiMinorVer;
-                    uiMinorVer = m_specver.Minor;
-                    szVar = uiMinorVer.ToString();
+                    szVar = m_specver.Minor.ToString();
                     break;
 
                 // => [BUILD] company's build SPEC version
                 case ("BUILD"):
-                    uint uiBuildVer;
-                    uiBuildVer = m_specver.Build;
-                    szVar = uiBuildVer.ToString();
+                    szVar = m_specver.Build.ToString();
                     break;
 
                 default:

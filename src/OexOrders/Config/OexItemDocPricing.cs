@@ -65,8 +65,7 @@ namespace RenraDex.OexOrders.Config
                                                   object p_value, object p_defaultvalue,
                                                   RegistryValueKind p_reg_type, System.Type p_dotnet_type)
     {
-      RegistryEntryClass l_rec = new RegistryEntryClass(p_subpath, p_keyname, p_value, p_defaultvalue, p_reg_type, p_dotnet_type);
-      return l_rec;
+      return new RegistryEntryClass(p_subpath, p_keyname, p_value, p_defaultvalue, p_reg_type, p_dotnet_type);
     }
   }
 
@@ -345,14 +344,12 @@ namespace RenraDex.OexOrders.Config
 
     public static ItemPricingConfig CreateNewInstance()
     {
-      ItemPricingConfigClass l_pricingconfig = new ItemPricingConfigClass();
-      return l_pricingconfig;
+      return new ItemPricingConfigClass();
     }
 
     public static ItemPricingConfig CreateNewInstance(bool p_restrictive)
     {
-      ItemPricingConfigClass l_pricingconfig = new ItemPricingConfigClass(p_restrictive);
-      return l_pricingconfig;
+      return new ItemPricingConfigClass(p_restrictive);
     }
 
     public bool Changed

@@ -285,8 +285,6 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
     private Boolean iIsType_CharPostal(String p_str)
       {
-        Boolean retval;
-
         if (String.IsNullOrEmpty(p_str))
           return false;
 
@@ -295,9 +293,7 @@ namespace RenraDex.OexOrders.Export.v1_1_1
         //  Note - The regular expression does not match an empty string
         Regex anc    = new Regex("^[-A-Z0-9]+[- A-Z0-9]*[-A-Z0-9]+$|^[-A-Z0-9]+$");
 
-        retval       = anc.IsMatch(p_str);
-
-        return retval;
+        return anc.IsMatch(p_str);
       }
 
   #endregion // private methods

@@ -68,9 +68,8 @@ namespace RenraDex.OexOrders.Export.v1_1_1
 
             XmlElement xmlelemnt;
 
-            const string doctag     = c_classname;
             // Always one document, numbered 1, to match the aDocumentCount of 1 in oexFile.
-            XmlElement docelem       = Helper.CreateNewXmlElement(m_xmldoc, doctag, null);
+            XmlElement docelem       = Helper.CreateNewXmlElement(m_xmldoc, c_classname, null);
             docelem.SetAttribute("aDocNo", "1");
 
             docHeader cls_docHdr = new docHeader(m_xmldoc, m_oexprops);

@@ -152,9 +152,7 @@ namespace RenraDex.OexOrders.Export.v2_1_0_plus
 
             // The year is written as four digits and then the week as two. Example: week 7 of 2024
             // gives "202407".
-            string weekstr = year.ToString("0000") + weeknum.ToString("00");
-
-            return weekstr;
+            return year.ToString("0000") + weeknum.ToString("00");
         }
 
         #endregion auxiliary methods
