@@ -840,11 +840,10 @@ namespace RenraDex.OexOrders
             foreach (tmpPosition_ child in p_pos.Children_)
             {
                 child.UserDefinedFlag_ = false;
-                // The same as an is-check: true for article positions only.
-                if (child as tmpArticle is tmpArticle)
+                if (child is tmpArticle)
                 {
                     if (!p_dict.ContainsKey(((tmpArticle)child).ManID)) { p_dict[((tmpArticle)child).ManID] = new List<tmpPosition>(); }
-                    p_dict[((tmpArticle)child).ManID].Add((tmpPosition)child);
+                    p_dict[((tmpArticle)child).ManID].Add(child);
                     iTrackBackAndTagParents(child);
                 }
 

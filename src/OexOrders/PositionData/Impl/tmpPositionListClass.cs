@@ -434,7 +434,7 @@ namespace RenraDex.OexOrders.PositionData.Impl
                 // Only articles whose UserDefinedFlag_ is set are listed; articles with the flag
                 // false are left out, while NumArticles counts every article.
                 if (p_pos.UserDefinedFlag_ && (p_pos is tmpArticle))
-                    p_tbl.Add((tmpPosition)p_pos);
+                    p_tbl.Add(p_pos);
                 // Children are searched whatever the parent's type or flag, so flagged articles
                 // below any position are found.
                 foreach (tmpPosition_ child_pos in p_pos.Children_)
