@@ -299,7 +299,7 @@ namespace RenraDex.OexOrders.Export
                int   tmpidx = p_maxlen - 1;
                for(; tmpidx > -1; tmpidx--)
                   {
-                  if(iIsSeparatorIMHO(tmpstr[tmpidx]))
+                  if(iIsWordSeparator(tmpstr[tmpidx]))
                      {
                      break;
                      }
@@ -330,7 +330,7 @@ namespace RenraDex.OexOrders.Export
 
       static
       bool
-      iIsSeparatorIMHO(char p_Char)
+      iIsWordSeparator(char p_Char)
          {
          return ((' ' == p_Char) || ('\t' == p_Char));
          }

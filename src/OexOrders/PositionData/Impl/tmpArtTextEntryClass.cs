@@ -184,7 +184,7 @@ namespace RenraDex.OexOrders.PositionData.Impl
 					int i;
 					for (i = p_maxlen - 1; i > -1; i--)
 					{
-						if (true == iIsSeparatorIMHO(sTemp[i]))
+						if (true == iIsWordSeparator(sTemp[i]))
 							break;
 					}
 					// If no separator was found limit forcefully at line length:
@@ -205,7 +205,7 @@ namespace RenraDex.OexOrders.PositionData.Impl
 		/// </summary>
 		/// <param name="p_char">The character to check.</param>
 		/// <returns>True if given character is a character to separate text form.</returns>
-		private bool iIsSeparatorIMHO(char p_char)
+		private bool iIsWordSeparator(char p_char)
 		{
 			return	(' ' == p_char) || ('\t' == p_char);
 		}
