@@ -405,8 +405,6 @@ namespace RenraDex.OexOrders
         /// </summary>
         private void iProcessArticlePricing(ArticleViewItem3 p_avi, tmpArtPricing_ p_artpricing)
         {
-            // The flag mask and the gross-relative flag must match the values in
-            // iIsDiscountIncremental, because both decide how a discount index is grouped.
             const int discountflagsmask = (int)BasketTypes.CalcItemFlags.cifBaseMask;
             const int grossrelativeflag = (int)BasketTypes.CalcItemFlags.cifBaseGrossPurchasePrice;
 
