@@ -15,17 +15,18 @@ namespace RenraDex.Tests
     public class ExportJobTests
     {
         [Theory]
-        [InlineData(SpecVersionID.v2_1_0_plus, "2.1.0", "000001", "4.000", "", "OP:SGRO=180.00 P:SGRO=180.00 P:TGRO=720.00 P:DISI>3=288.00 P:SNET=108.00 P:TNET=432.00 OS:SGRO=320.00")]
-        [InlineData(SpecVersionID.v2_1_0, "2.1.0", "000001", "4.000", "", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
-        [InlineData(SpecVersionID.v1_1_1, "1.1.1", "1", "4", "Büro 2. OG|Lieferung|frei Haus", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
-        public void ExportsTheBasketAsOneDocument(SpecVersionID p_version, string p_doctype, string p_itemno, string p_qty, string p_hdrtext, string p_prices)
+        [InlineData(SpecVersionID.v2_1_0_plus, "2.1.0", "000001", "4.000", "de", "", "OP:SGRO=180.00 P:SGRO=180.00 P:TGRO=720.00 P:DISI>3=288.00 P:SNET=108.00 P:TNET=432.00 OS:SGRO=320.00")]
+        [InlineData(SpecVersionID.v2_1_0, "2.1.0", "000001", "4.000", "de", "", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
+        [InlineData(SpecVersionID.v1_1_1, "1.1.1", "1", "4", "de", "Büro 2. OG|Lieferung|frei Haus", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
+        [InlineData(SpecVersionID.v1_1_1, "1.1.1", "1", "4", "en", "", "P:SGRO=180.00 P:TGRO=720.00 P:DISI>2=288.00 P:SNET=108.00 P:TNET=432.00")]
+        public void ExportsTheBasketAsOneDocument(SpecVersionID p_version, string p_doctype, string p_itemno, string p_qty, string p_hdrlang, string p_hdrtext, string p_prices)
         {
-            // A visible header text of three lines with mixed line ends and a hidden one; only 1.1.1
-            // writes header texts. The filing cabinet has no short text.
+            // A visible header text of three lines with mixed line ends, in the project language (de) or
+            // only in another, and a hidden one; only 1.1.1 writes header texts. The filing cabinet has no short text.
             var basket = new TestBasket(p_edit: d =>
             {
                 d.DocumentElement.InnerXml += "<headertexts><row type='Additional' id='HeaderText'/>"
-                    + "<row type='Additional' id='InternalNote' visible='false'/></headertexts><text id='HeaderText' lang='de'>Büro 2. OG&#13;&#10;Lieferung&#10;frei Haus</text>"
+                    + "<row type='Additional' id='InternalNote' visible='false'/></headertexts><text id='HeaderText' lang='" + p_hdrlang + "'>Büro 2. OG&#13;&#10;Lieferung&#10;frei Haus</text>"
                     + "<text id='InternalNote' lang='de'>Nicht exportieren</text>";
                 XmlNode text = d.SelectSingleNode("//article[@base='FC-3']/text");
                 text.ParentNode.RemoveChild(text);
@@ -41,6 +42,7 @@ namespace RenraDex.Tests
             XmlNode header = doc.SelectSingleNode("//docHeader");
             Assert.Equal("PO-4711 C-1 V-1 EUR P-2024-001", Job.Values(header, "vOrderNumber", "vClientNumber", "vVendorNumber", "vDocCurrency",
                 "hdrOrgData[vOrgDataType='PJN']/vOrgDataValue"));
+            Assert.Equal(p_hdrtext == "" ? 0 : 1, header.SelectNodes("hdrText").Count);
             Assert.Equal(p_hdrtext, string.Join("|", header.SelectNodes("hdrText[vTextType='HEAD']/vTextContent").Cast<XmlNode>().Select(n => n.InnerText)));
             // Totals of the host: purchase gross 180*4+400*2+250, net 108*4+240*2+250; sales gross
             // 320*4+690*2+420, net 288*4+690*2+420.

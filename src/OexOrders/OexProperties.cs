@@ -571,8 +571,10 @@ namespace RenraDex.OexOrders
 
                 if (row.IsVisible)
                 {
-                    // The value assigned to langs is never read.
+                    // A row with no text in the project language adds no line.
                     langs = (string[])tm.GetTextLanguages(p_bsk, row.TextID);
+                    if (0 > Array.IndexOf(langs, p_lang))
+                        continue;
                     string[] commontxt = Helper.SeparateTextLines(tm.GetText(p_bsk, row.TextID, p_lang));
                     p_hdrtexts.CommonHeaderText_.AddRange(commontxt);
                 }
