@@ -317,9 +317,12 @@ namespace RenraDex.Tests
         [Theory]
         [InlineData("btnYes", "btnNo", 2, "complete V-A C-A|complete mine-N C-N", "1 entry was updated")]
         [InlineData("btnYesToAll", "btnYesToAll", 1, "complete V-A C-A|complete V-N C-N", "2 entries were updated")]
+        [InlineData("btnCancel", "btnCancel", 1, "complete mine-A C-A|complete mine-N C-N", null)]
+        [InlineData("", "", 1, "complete mine-A C-A|complete mine-N C-N", null)] // closed without a button
         public void SyncsAllEntriesWithTheConflictDialog(string p_acme, string p_nord, int p_dialogs, string p_rows, string p_summary)
         {
             m_db.Store(VendorDbFile.Entry("VACME", "", "V-A", "C-A", ""), VendorDbFile.Entry("VNORD", "", "V-N", "C-N", ""));
+            string db = File.ReadAllText(VendorDbFile.FilePath);
             var shown = new List<string>();
             string rows = null;
             Action<Form> answer = null;
@@ -328,7 +331,8 @@ namespace RenraDex.Tests
                 string old = Ui.Get<TextBox>(f, "txtBoxOldVendorNo").Text;
                 shown.Add(old + ">" + Ui.Get<TextBox>(f, "txtBoxNewVendorNo").Text);
                 m_answer = answer;
-                Button(f, old == "mine-A" ? p_acme : p_nord).PerformClick();
+                string name = old == "mine-A" ? p_acme : p_nord;
+                if (name == "") { f.Close(); } else { Button(f, name).PerformClick(); }
             };
 
             OexExportResults results = Run(Basket(true), dlg =>
@@ -346,6 +350,13 @@ namespace RenraDex.Tests
             Assert.Equal(p_dialogs, shown.Count);
             Assert.Contains(shown[0], new[] { "mine-A>V-A", "mine-N>V-N" });
             Assert.Equal(p_rows, rows);
+            if (p_summary == null)
+            {
+                // a cancelled sync ends at once and leaves the vendor database as it was
+                Assert.Empty(m_messages);
+                Assert.Equal(db, File.ReadAllText(VendorDbFile.FilePath));
+                return;
+            }
             Assert.Equal(new[] { "Information: Synchronization finished: " + p_summary + "." }, m_messages);
         }
 

@@ -12,10 +12,10 @@ namespace RenraDex.Dialogs
 	{
 		/// <summary>
 		/// The caller reads the choice here, not from DialogResult. A plain field stays readable
-		/// after the button handlers close the form. Closing through the title bar leaves it
-		/// unchanged.
+		/// after the button handlers close the form. Closing without a button (title bar, Alt+F4)
+		/// leaves it at Cancel.
 		/// </summary>
-		private VendorSyncDlgResult m_vendorsyncdlgresult;
+		private VendorSyncDlgResult m_vendorsyncdlgresult = VendorSyncDlgResult.Cancel;
 		private tmpVendorEntry      m_old_ve;
 		private tmpVendorEntry      m_new_ve;
 

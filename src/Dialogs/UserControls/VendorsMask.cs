@@ -483,7 +483,9 @@ namespace RenraDex.Dialogs.UserControls
 				{
 					dbread = vendordb.Open();
 					dbentries = vendordb.GetAllDataSets();
-					iSyncWith(dbentries, p_onlyselected, p_silent);
+					// a cancelled sync leaves the vendor db as it is
+					if (!iSyncWith(dbentries, p_onlyselected, p_silent))
+						return;
 					vendordb.Close();
 				}
 			}
@@ -520,9 +522,10 @@ namespace RenraDex.Dialogs.UserControls
 			}
 		}
 
-		// returns whether the given vendor entry applies to p_ventry
+		// returns whether the given vendor entry applies to p_ventry; p_cancel tells whether the
+		// user cancelled the whole sync
 		private bool iSyncWith(tmpVendorEntry p_ventry, bool p_onlyselected, bool p_silent,
-			out bool p_yestoall)
+			out bool p_yestoall, out bool p_cancel)
 		{
 			ListViewItem lvi;     // current item
 			bool done;            // flag indicating whether we changed the entry
@@ -530,6 +533,7 @@ namespace RenraDex.Dialogs.UserControls
 			// init
 			done = false;
 			p_yestoall = p_silent; // default, gets overwritten on silent = false
+			p_cancel = false;
 
 			if (p_ventry != null)
 			{
@@ -545,7 +549,8 @@ namespace RenraDex.Dialogs.UserControls
 						dlg.ShowDialog();
 						VendorSyncDlgResult result = dlg.VendorSyncDlgResult;
 
-						// stop on skip or cancel
+						// skip keeps the row and the sync goes on, cancel ends the whole sync
+						p_cancel = (VendorSyncDlgResult.Cancel == result);
 						if (VendorSyncDlgResult.Skip <= result)
 							return done;
 
@@ -565,10 +570,11 @@ namespace RenraDex.Dialogs.UserControls
 			return done;
 		}
 
-		// sync with all items in list
-		private void iSyncWith(tmpVendorEntry[] p_ventries, bool p_onlyselected, bool p_silent)
+		// sync with all items in list; returns false when the user cancelled the sync
+		private bool iSyncWith(tmpVendorEntry[] p_ventries, bool p_onlyselected, bool p_silent)
 		{
 			tmpVendorEntry ventry;
+			bool cancel;
 			int syncedcount = 0;
 			string msg;
 			bool yestoall = p_silent; // default, gets overwritten on silent = false.
@@ -587,10 +593,12 @@ namespace RenraDex.Dialogs.UserControls
 					if (null != ventry)
 					{
 						yestoall = ytoallinner;
-						if (iSyncWith(ventry, p_onlyselected, yestoall, out ytoallinner))
+						if (iSyncWith(ventry, p_onlyselected, yestoall, out ytoallinner, out cancel))
 						{
 							syncedcount++;
 						}
+						if (cancel)
+							return false;
 					}
 				}
 			}
@@ -609,6 +617,7 @@ namespace RenraDex.Dialogs.UserControls
 				msg = string.Format(msg, syncedcount.ToString());
 				PrirolioMsgBox.Information(m_serverapp, msg);
 			}
+			return true;
 		}
 
 		// return listviewitem by key
