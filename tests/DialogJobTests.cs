@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
 using Microsoft.Win32;
+using RenraDex.Dialogs;
 using RenraDex.Dialogs.UserControls;
 using RenraDex.OexOrders;
 using Xunit;
@@ -76,6 +77,22 @@ namespace RenraDex.Tests
 
             Assert.False(ok);
             Assert.Null(Registry.CurrentUser.OpenSubKey(@"Software\PeltaVo\" + TestBasket.AppKey));
+        }
+
+        [Theory]
+        [InlineData("chkBoxItmVAT")]
+        [InlineData("chkBoxHdrPurchaseGrossPrice")]
+        public void SettingsFlagsAPricingBoxThatValidationKeeps(string p_box)
+        {
+            var basket = new TestBasket();
+            basket.Settings(s => { s.ItemPricingCfg.ApplyPreset_Completely(); s.HeaderPricingCfg.ApplyPreset_Completely(); });
+
+            Drive(() => new OexPlugin(basket.App).Settings(), form =>
+            {
+                Ui.Get<CheckBox>(form, p_box).Checked ^= true;
+                Assert.True(((OexSettingsDialog)form).Changed);
+                return Ui.Cancel(form);
+            });
         }
 
         private static readonly string[] c_addresses = { "Orderer", "Shipping", "Invoice", "Regulator", "Carrier", "Supplier", "EndCustomer", "Subsidary" };

@@ -89,12 +89,17 @@ namespace RenraDex.Tests
         [InlineData(true, "1:Folder 1.1:Article^1 1.2:Article^1 1.3:Alternative^1 2:Folder 2.1:Folder^5 2.1.1:Article^6 2.1.2:Article^6 2.2:Article^5 2.3:Article^5 2.4:TextPos^5",
             "1:2087.64 2.1:6040.00")]
         [InlineData(false, "1.1:Article 1.2:Article 1.3:Alternative 2.1.1:Article 2.1.2:Article 2.2:Article 2.3:Article", "")]
-        public void ExportsWithTheFolderStructureOrFlat(bool p_structure, string p_items, string p_foldertotals)
+        // A manufacturer's document keeps the folders with their subtotals.
+        [InlineData(true, "1:Folder 1.1:Dummy^1 1.2:Article^1 1.3:Alternative^1 2:Folder 2.1:Folder^5 2.1.1:Dummy^6 2.1.2:Dummy^6 2.2:Dummy^5 2.3:Article^5 2.4:TextPos^5",
+            "1:2087.64 2.1:6040.00", "NORD")]
+        public void ExportsWithTheFolderStructureOrFlat(bool p_structure, string p_items, string p_foldertotals, string p_manid = "")
         {
             var basket = new TestBasket("basket-two-manufacturers.xml");
-            string path = basket.UseDefaultPath(SpecVersionID.v2_1_0_plus, s => s.ExportStructure = p_structure);
+            string path = basket.UseDefaultPath(SpecVersionID.v2_1_0_plus, s => { s.ExportStructure = p_structure; s.ExportPerMan = "" != p_manid; });
 
-            Job.SavedValid(basket.Export(Job.ProjectInfo(Job.Order)));
+            OexExportResults results = basket.Export(Job.ProjectInfo(Job.Order));
+            if ("" == p_manid) { Job.SavedValid(results); }
+            else { path = results.ResultEntries.Single(e => e.ManID == p_manid).FilePath; }
 
             // Each item: position, division and ^ the item number of its folder.
             XmlNode[] items = Job.Load(path).SelectNodes("//docItem").Cast<XmlNode>().ToArray();

@@ -313,13 +313,13 @@ namespace RenraDex.Dialogs {
             if (!m_suspend_item_pricing_elements) {
                 // The flag stays set while validated values are written back to the checkboxes, so
                 // those writes do not re-enter this handler. Only when Validate returns true are
-                // the boxes rewritten and m_changed set.
+                // the boxes rewritten; the user's change is flagged either way.
                 m_suspend_item_pricing_elements = true;
                 iSetItemPricingConfigFromDlgElements();
                 if (m_ipcfg.Validate()) {
                     iSetDlgElementsFromItemPricingConfig();
-                    m_changed = true;
                 }
+                m_changed = true;
                 m_suspend_item_pricing_elements = false;
             }
         }
@@ -331,8 +331,8 @@ namespace RenraDex.Dialogs {
                 iSetHeaderPricingConfigFromDlgElements();
                 if (m_hpcfg.Validate()) {
                     iSetDlgElementsFromHeaderPricingConfig();
-                    m_changed = true;
                 }
+                m_changed = true;
                 m_suspend_header_pricing_elements = false;
             }
         }

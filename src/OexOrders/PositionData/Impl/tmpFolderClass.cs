@@ -58,10 +58,10 @@ namespace RenraDex.OexOrders.PositionData.Impl
         private tmpFolderClass(tmpPositionListClass p_poslist, tmpFolder p_folder)
             : base(p_poslist, p_folder.PositionInterface)
         {
-            // Only the name is copied from the source; the total net price and its visibility
-            // start fresh because iInitThis creates a new price component and resets visibility to
-            // false.
+            // The name, a copy of the total net price and its visibility are taken from the source.
             iInitThis(p_folder.Name);
+            m_tnetprice = tmpPriceComponentClass.CreateNewInstance(p_folder.TotalNetPrice);
+            m_tnpvisible = p_folder.PriceIsVisible;
         }
         /// <summary>
         /// internal helper to implement the various initializing constructors

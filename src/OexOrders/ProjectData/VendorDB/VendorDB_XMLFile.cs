@@ -107,7 +107,8 @@ namespace RenraDex.OexOrders.ProjectData.VendorDB
 			if (null != p_ventry)
 			{
 				m_vendors.Add(p_ventry, true);
-				fRet = true;
+				// the opened list, with the entry, is written back to the file
+				fRet = new tmpVendorDB().Store(m_vendors);
 			}
 
 			return fRet;
